@@ -1,0 +1,73 @@
+using System;
+using UnityEngine;
+
+public class CarNeedDetect : EasyPrefabExData
+{
+    public bool needCar;
+    public string CarName = string.Empty;
+    public bool needPaint;
+    public int paintId = 1;
+    public bool needWheel;
+    public int wheelId = 1;
+    public bool needFullLevel;
+    public int missionId = 2;
+    // Use this for initialization
+    void Start()
+    {
+		// Checked once, two seconds after start, presumably once the car data has loaded. It does
+		// not check again.
+		Invoke ("Detect", 2);
+    }
+
+	void Detect()
+	{
+		GameDataEditor.GDECarData tmpData;
+		Main.Sington().GetGameDate().TryGetCustom<string, object, GameDataEditor.GDECarData>(Main.Sington().GetUserData().nowcar, out tmpData);
+
+		// Every requirement that is enabled must hold for the star to be given.
+		bool isBreak = true;
+
+		if (needCar && Main.Sington().GetUserData().nowcar != CarName)
+		{
+			isBreak = false;
+		}
+
+		// The check is a substring match, so paintId 1 also matches "Paint10".
+		if (needPaint && !tmpData.nowpaint.Key.Contains("Paint" + paintId.ToString()))
+		{
+			isBreak = false;
+		}
+
+		if (needWheel && !tmpData.nowwheel.Key.Contains("Wheel" + wheelId.ToString()))
+		{
+			isBreak = false;
+		}
+
+		// 5 is treated as the full upgrade level.
+		if (needFullLevel && tmpData.nowLevel != 5)
+		{
+			isBreak = false;
+		}
+
+		if (isBreak)
+		{
+			CarParkGameRule.single.CompleteInGameMission(missionId);
+		}
+	}
+
+    public override void GetExData()
+    {
+        base.GetExData();
+        RegisterValue<bool>(needCar, "needCar");
+        RegisterValue<string>(CarName, "CarName");
+        RegisterValue<bool>(needPaint, "needPaint");
+        RegisterValue<int>(paintId, "paintId");
+        RegisterValue<bool>(needWheel, "needWheel");
+        RegisterValue<int>(wheelId, "wheelId");
+        RegisterValue<bool>(needFullLevel, "needFullLevel");
+        RegisterValue<int>(missionId, "missionId");
+    }
+
+
+
+}

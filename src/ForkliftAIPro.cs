@@ -1,0 +1,17 @@
+using DG.Tweening;
+using UnityEngine;
+
+public class ForkliftAIPro : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnTriggerEnter()
+	{
+	}
+}
