@@ -602,8 +602,9 @@ public class CarParkGameRule : MonoBehaviour
             Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars = starCount;
         }
 
-        // Every win unlocks the next level, whatever the star count.
-        Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).isunlcok = true;
+        // Every win unlocks the next level, whatever the star count; the last level has none.
+        if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) != null)
+            Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).isunlcok = true;
 
         uiCtrl.SetWinInfo(bouns1, bouns2, bouns3);
 
@@ -725,6 +726,7 @@ public class CarParkGameRule : MonoBehaviour
         if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) == null)
         {
             Loading.LoadScene("Cover", "Loading");
+            return;
         }
         Main.Sington().GetUserData().nowlevel++;
         Loading.LoadScene("Garage", "Loading");

@@ -104,9 +104,9 @@ public class ModeInfo : MonoBehaviour {
 	//查找星数
 	public int NowStarNumber(){
 		int _starNumber = 0;
-		// Counts levels 0 to 39 that have exactly three stars, not total stars. For example, 12
+		// Counts levels 1 to 40 that have exactly three stars, not total stars. For example, 12
 		// levels at three stars and 5 at two gives 12.
-		for (int i = 0; i < 40; i++)
+		for (int i = 1; i <= 40; i++)
 		{
 			if(Main.Sington().GetNowLevelData(i).nowStars == 3){
 				_starNumber+=1;
