@@ -20,6 +20,7 @@ public static partial class Scenes
         {
             Host.Asset("CarTex/" + tex, new Texture { name = tex });
         }
+        RegisterShop();
     }
 
     public static GameObject Obj(string name, Transform parent = null)
