@@ -21,6 +21,7 @@ public static partial class Scenes
             Host.Asset("CarTex/" + tex, new Texture { name = tex });
         }
         RegisterShop();
+        RegisterInLevel();
     }
 
     public static GameObject Obj(string name, Transform parent = null)
