@@ -103,10 +103,9 @@ public class UnlockBodyNode : MissionNode
                 UITween.ShowTween("parkInfo");
                 UITween.HideTween("parkInfo");
                 parckAre.succeed = false;
+                return;
             }
            
-           // In normal mode this also runs when no trailer was attached, because the check above
-           // does not return early.
            if(!CarParkGameRule.single.isFreeMode)
 			MissionComplete();
         }

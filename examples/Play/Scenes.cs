@@ -286,6 +286,7 @@ public static partial class Scenes
             machine.body = Obj("Body", root.transform);
             Box("ParkCube", root.transform, Vector3.zero, new Vector3(2.4f, 1, 6), false);
             Obj("Connect", root.transform).transform.localPosition = new Vector3(0, 0, -3.5f);
+            Obj("ItemPosition", root.transform).transform.localPosition = new Vector3(0, 1.5f, -1);
             foreach (string wheel in new[] { "WheelFL", "WheelFR", "WheelRL", "WheelRR" })
             {
                 Add<WheelCollider>(wheel, root.transform);

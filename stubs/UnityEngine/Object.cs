@@ -129,7 +129,17 @@ namespace UnityEngine
                 foreach (object e in list) copy.Add(Remap(e, map));
                 return copy;
             }
-            return v;
+            // A listener on an object of the original calls the copy's; a serializable class is copied.
+            if (v is Delegate d)
+                return d.Target is Object o2 && map.TryGetValue(o2, out Object to) ? Delegate.CreateDelegate(d.GetType(), to, d.Method) : v;
+            Type type = v?.GetType();
+            if (type == null || !type.IsClass || !(v is Events.UnityEventBase || type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly))
+                return v;
+            object clone = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+            for (Type t = type; t != null; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    f.SetValue(clone, Remap(f.GetValue(v), map));
+            return clone;
         }
     }
 }
