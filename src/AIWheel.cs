@@ -16,9 +16,8 @@ public class AIWheel : MonoBehaviour
 	{
 		if (this.iswalk)
 		{
-			// Adds the current x angle plus speed, so each tick roughly doubles the angle instead
-			// of stepping by speed.
-			base.transform.localEulerAngles += new Vector3(base.transform.localEulerAngles.x + this.speed, 0f, 0f);
+			// Steps the x angle by speed each tick.
+			base.transform.localEulerAngles += new Vector3(this.speed, 0f, 0f);
 		}
 	}
 

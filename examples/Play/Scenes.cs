@@ -16,12 +16,13 @@ public static partial class Scenes
         Host.Asset("LoadBar/ParkInfo", ParkInfo());
         Host.Asset("Level/Level1", Level(1, null));
         Host.Asset("Bus/car1", Car());
-        foreach (string tex in new[] { "car1Paint1", "car1Paint1_01", "car1Wheel1" })
+        foreach (string tex in new[] { "car1Paint1", "car1Paint1_0i", "car1Wheel1" })
         {
             Host.Asset("CarTex/" + tex, new Texture { name = tex });
         }
         RegisterShop();
         RegisterInLevel();
+        RegisterLook();
     }
 
     public static GameObject Obj(string name, Transform parent = null)
