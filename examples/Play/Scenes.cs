@@ -23,6 +23,7 @@ public static partial class Scenes
         RegisterShop();
         RegisterInLevel();
         RegisterLook();
+        RegisterFreeMode();
     }
 
     public static GameObject Obj(string name, Transform parent = null)

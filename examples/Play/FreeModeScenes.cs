@@ -1,0 +1,97 @@
+// The host's part for free mode: the level "Level/Level_FreeMode" and its node prefabs.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    // Where the free-mode nodes may be placed, in the level's order (not by distance).
+    public static readonly Vector3[] FreeModePositions = { new Vector3(0, 0, 90), new Vector3(50, 0, 0), new Vector3(0, 0, -70), new Vector3(-30, 0, 0) };
+
+    static void RegisterFreeMode()
+    {
+        Host.Asset("Level/Level_FreeMode", FreeModeLevelPrefab());
+    }
+
+    // The node manager with its positions and node prefabs, and the delivery reward notice.
+    static GameObject FreeModeLevelPrefab()
+    {
+        GameObject checkPoint = Host.Prefab("CheckPoint", CheckPoint);
+        GameObject trailer = Host.Prefab("TrailerNode", TrailerNode);
+        GameObject park = Host.Prefab("ParkNode", ParkNode);
+        return Host.Prefab("Level_FreeMode", root =>
+        {
+            FreeModeNodeManage_Truck manage = root.AddComponent<FreeModeNodeManage_Truck>();
+            manage.checkPointPrefab = checkPoint;
+            manage.carBodyPrefab = new[] { trailer };
+            manage.parkAreaPrefab = park;
+            manage.notUsedPositions = new List<NodePosition>();
+            manage.UsedPositions = new List<NodePosition>();
+            for (int i = 0; i < FreeModePositions.Length; i++)
+            {
+                NodePosition p = Add<NodePosition>("Position" + i, root.transform);
+                p.transform.position = FreeModePositions[i];
+                manage.notUsedPositions.Add(p);
+            }
+
+            // Shown by UnlockBodyNode through its tween name. Built shown: its Start reads the amount
+            // before the first delivery plays it.
+            GameObject notice = Ui("FreeModeReward", root.transform);
+            notice.AddComponent<Image>();
+            notice.AddComponent<UITween>().tweenName = "freeModeReward";
+            FreeModeReward reward = notice.AddComponent<FreeModeReward>();
+            reward.rewardText = Label("Amount", notice.transform);
+            reward.rewardText.text = "500";
+        });
+    }
+
+    // A checkpoint: its trigger on the node, its view, its reward.
+    static void CheckPoint(GameObject root)
+    {
+        GuidePointNode node = root.AddComponent<GuidePointNode>();
+        node.nodeName = "CheckPoint";
+        node.view = Obj("View", root.transform);
+        node.view.AddComponent<MiniMapPoint>();
+        node.view.AddComponent<MeshRenderer>();
+        node.guideNodeReward = root.AddComponent<GuideNodeReward>();
+        BoxCollider box = root.AddComponent<BoxCollider>();
+        box.size = new Vector3(6, 3, 6);
+        box.isTrigger = true;
+    }
+
+    // A trailer to hitch: the bay the car parks in, with the hitch on it, and the trailer behind.
+    static void TrailerNode(GameObject root)
+    {
+        GetBodyNode node = root.AddComponent<GetBodyNode>();
+        node.nodeName = "TrailerNode";
+        node.parkAre = Bay("ParkArea", root.transform, Vector3.zero);
+        node.parkAre.gameObject.AddComponent<TrailerHitch>().trailer = FreeModeTrailer(root.transform);
+    }
+
+    static GameObject FreeModeTrailer(Transform parent)
+    {
+        GameObject g = Obj("Trailer", parent);
+        g.transform.localPosition = new Vector3(0, 0, -10);
+        g.AddComponent<Rigidbody>().isKinematic = true;
+        g.AddComponent<CharacterJoint>();
+        Trailer trailer = g.AddComponent<Trailer>();
+        trailer.backRunLight = Obj("BackRunLight", g.transform);
+        trailer.rightBackLight = Obj("RightBackLight", g.transform);
+        trailer.leftBackLight = Obj("LeftBackLight", g.transform);
+        trailer.breakLight = Obj("BreakLight", g.transform);
+        return g;
+    }
+
+    // A delivery spot: the bay to leave the trailer in, refilled with a park item or a parked car.
+    static void ParkNode(GameObject root)
+    {
+        FreeModeLevel level = root.AddComponent<FreeModeLevel>();
+        level.nodeName = "ParkNode";
+        level.isParent = true;
+        level.parkItems = new List<GameObject> { Host.Prefab("Cones"), Host.Prefab("Boxes") };
+        level.parkCar = Host.Prefab("ParkedCar");
+        UnlockBodyNode unlock = Add<UnlockBodyNode>("Unhitch", root.transform);
+        unlock.nodeName = "Unhitch";
+        unlock.parckAre = Bay("ParkArea", unlock.transform, Vector3.zero);
+    }
+}

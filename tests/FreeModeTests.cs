@@ -1,0 +1,237 @@
+// Free mode: its unlock by stars or purchase, and the free-mode level's checkpoints, deliveries and
+// result.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class FreeModeTests : GameTest
+{
+    // The game has run before: its first-run flags are written.
+    public FreeModeTests()
+    {
+        ModeInfo.GetSington().GameStartSet();
+    }
+
+    static void Stars(int level, int stars)
+    {
+        global::Main.Sington().GetNowLevelData(level).nowStars = stars;
+    }
+
+    static int Money => global::Main.Sington().GetUserData().money;
+
+    static FreeModeNodeManage_Truck Manager => Object.FindObjectOfType<FreeModeNodeManage_Truck>();
+
+    static T Newest<T>() where T : MissionNode => Object.FindObjectsOfType<T>().Last();
+
+    // The garage's lock info, started.
+    static FreeModeLockInfo LockInfo()
+    {
+        FreeModeLockInfo info = Scenes.Add<FreeModeLockInfo>("FreeModeLock");
+        info.destStarNumber = info.nowStarNumber = new Text[0];
+        info.nowAndDestStarNumber = new[] { Scenes.Label("Stars", info.transform) };
+        info.freeModeObj = new[] { Scenes.Obj("Lock", info.transform) };
+        info.tip = Scenes.Obj("Tip", info.transform);
+        Host.Frame();
+        return info;
+    }
+
+    // Free mode as the menu leaves it, the level started.
+    static CarParkGameRule StartFreeMode()
+    {
+        PlayerPrefs.SetInt("IsFreeMode", 1);
+        Random.InitState(1);
+        return StartLevel();
+    }
+
+    [Fact]
+    public void FreeModeOpensAtTheStarTarget()
+    {
+        FreeModeUI ui = Scenes.Add<FreeModeUI>("ModeUI");
+        ui.freeModeUI = new[] { Scenes.Obj("Free") };
+        ui.nomalModeUI = new[] { Scenes.Obj("Normal") };
+        for (int i = 2; i <= 10; i++)
+        {
+            Stars(i, 3);
+        }
+        FreeModeLockInfo info = LockInfo();
+        Assert.Equal("9/10", info.nowAndDestStarNumber[0].text);
+        Assert.True(info.freeModeObj[0].activeSelf);
+        Assert.False(info.tip.activeSelf);
+        Assert.True(ui.nomalModeUI[0].activeSelf && !ui.freeModeUI[0].activeSelf);
+
+        Stars(11, 3);
+        info = LockInfo();
+        Assert.False(info.freeModeObj[0].activeSelf);
+        Assert.True(info.tip.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("FreeModeIsUnLock"));
+
+        // A win shows the free-mode tip.
+        CarParkGameRule rule = StartLevel();
+        Scenes.DriveTo(Object.FindObjectOfType<ParkArea>().transform);
+        Host.Run(8);
+        Assert.True(rule.uiCtrl.win.activeInHierarchy);
+        Assert.True(rule.freeModeTip.activeSelf);
+    }
+
+    [Fact]
+    public void TheStarUnlockIsKeptAndTheTipShowsOnlyBeforeFirstEntry()
+    {
+        for (int i = 1; i <= 10; i++)
+        {
+            Stars(i, 3);
+        }
+        Assert.True(ModeInfo.GetSington().UnlockFreeMode());
+        Stars(10, 2);
+        Assert.Equal(9, ModeInfo.GetSington().NowStarNumber());
+        FreeModeLockInfo info = LockInfo();
+        Assert.False(info.freeModeObj[0].activeSelf);
+        Assert.False(info.tip.activeSelf);
+
+        Stars(10, 3);
+        PlayerPrefs.SetInt("HaveEnteredFreeMode", 1);
+        Assert.False(LockInfo().tip.activeSelf);
+        CarParkGameRule rule = StartLevel();
+        rule.FreshTip();
+        Assert.False(rule.freeModeTip.activeSelf);
+    }
+
+    [Fact]
+    public void OnlyAnApprovedPurchaseUnlocksFreeMode()
+    {
+        FreeModePopPanel panel = Scenes.Panel("FreeModePanel", "FreeModePanel", null).AddComponent<FreeModePopPanel>();
+        panel.LockFreemodeImage = Scenes.Obj("Locked");
+        panel.nomalFreemodeImage = Scenes.Obj("Open");
+        Host.Frame();
+        panel.OnRealMoneyBuy();
+        Host.Run(0.5f);
+        Assert.True(panel.gameObject.activeSelf && panel.LockFreemodeImage.activeSelf);
+        Assert.False(ModeInfo.GetSington().UnlockFreeMode());
+        Assert.True(ZallalinSDK.Instance().isAdmobInterstitialOpen);
+
+        ZallalinSDK.Instance().approvePurchases = true;
+        panel.OnRealMoneyBuy();
+        Host.Run(0.5f);
+        Assert.False(panel.gameObject.activeSelf || panel.LockFreemodeImage.activeSelf);
+        Assert.True(panel.nomalFreemodeImage.activeSelf);
+        Assert.True(ModeInfo.GetSington().UnlockFreeMode());
+        Assert.False(ZallalinSDK.Instance().isAdmobInterstitialOpen);
+    }
+
+    [Fact]
+    public void FreeModePlacesNodesNearestFirstOneAfterAnother()
+    {
+        CarParkGameRule rule = StartFreeMode();
+        Assert.NotNull(Manager);
+        Assert.True(rule.oilButton.activeSelf);
+        Assert.False(rule.treeStars.activeSelf);
+        Host.Run(3.56f);
+        GuidePointNode first = Newest<GuidePointNode>();
+        Assert.Equal(new Vector3(-30, 0, 0), first.transform.position);
+        Assert.False(first.isActive);
+        Host.Run(0.1f);
+        Assert.True(first.isActive);
+        Assert.True(rule.time > 4);
+
+        Scenes.DriveTo(first.transform);
+        Host.Frame();
+        Assert.False(first.isActive);
+        Assert.Equal(2, Object.FindObjectsOfType<MissionNode>().Length);
+        Host.Run(15);
+        Assert.True(first == null);
+    }
+
+    [Fact]
+    public void ACheckpointPaysAfterItsRewardAnimation()
+    {
+        CarParkGameRule rule = StartFreeMode();
+        Host.Run(4);
+        Scenes.DriveTo(Newest<GuidePointNode>().transform);
+        Host.Frame();
+        Assert.Equal("+200", rule.getRewardText.text);
+        Assert.True(rule.cashAnim.gameObject.activeSelf);
+        Assert.Equal(1000, Money);
+        Host.Run(1.1f);
+        Assert.Equal(1200, Money);
+        Assert.Equal(1, rule.freeModeCheckPointNumber);
+        Assert.Equal("200", rule.uiCtrl.nowMoneyText.text);
+    }
+
+    [Fact]
+    public void ATrailerIsHitchedAndDeliveredForItsReward()
+    {
+        CarParkGameRule rule = StartFreeMode();
+        PartyBus bus = rule.userCar.GetComponent<PartyBus>();
+        FreeModeNodeManage_Truck manager = Manager;
+        manager.AddNode(manager.carBodyPrefab[0]);
+        Host.Run(0.2f);
+        GetBodyNode hitch = Newest<GetBodyNode>();
+        Scenes.DriveTo(hitch.parkAre.transform);
+        Host.Run(2.5f);
+        GameObject trailer = bus.nowConnetBody;
+        Assert.True(trailer != null && hitch == null);
+
+        manager.AddNode(manager.parkAreaPrefab);
+        Host.Run(0.2f);
+        FreeModeLevel spot = Newest<FreeModeLevel>();
+        UnlockBodyNode unhitch = spot.GetComponentsInChildren<UnlockBodyNode>()[0];
+        Scenes.DriveTo(unhitch.parckAre.transform);
+        Host.Run(2.5f);
+        FreeModeReward reward = Object.FindObjectOfType<FreeModeReward>();
+        Assert.Equal(1500, Money);
+        Assert.NotEqual("500", reward.rewardText.text);
+        Assert.True(bus.nowConnetBody == null && unhitch == null);
+        Assert.Equal(trailer, spot.hadUnlockItem);
+        Host.Run(2);
+        Assert.Equal("500", reward.rewardText.text);
+        Host.Run(2);
+        Assert.Equal(0, reward.rewardText.color.a);
+
+        // The empty spot drops the trailer and takes a parked car.
+        Host.Run(300, 0.5f);
+        Assert.True(trailer == null);
+        Assert.Equal("ParkedCar(Clone)", spot.transform.GetChild(0).name);
+    }
+
+    [Fact]
+    public void TrailersAndParkAreasComeOneInFiveInTurnAtPositionsReusedInOrder()
+    {
+        StartFreeMode();
+        Host.Run(2);
+        FreeModeNodeManage_Truck manager = Manager;
+        // With this seed: c a checkpoint, T a trailer, P a park area. The positions, sorted by
+        // distance to the car at the origin, are taken in that order and again once all are used.
+        Random.InitState(2);
+        string kinds = "";
+        for (int i = 0; i < 20; i++)
+        {
+            manager.AddCheckPoint();
+            Transform node = manager.transform.GetChild(manager.transform.childCount - 1);
+            kinds += node.GetComponent<GuidePointNode>() ? "c" : node.GetComponent<GetBodyNode>() ? "T" : "P";
+            Assert.Equal(Scenes.FreeModePositions[new[] { 3, 1, 2, 0 }[i % 4]], node.position);
+        }
+        Assert.Equal("ccTPccccTPTcccccPTcc", kinds);
+    }
+
+    [Fact]
+    public void AnAccidentShowsTheResultOnce()
+    {
+        CarParkGameRule rule = StartFreeMode();
+        rule.freeModeCheckPointNumber = 5;
+        BoxCollider zone = Scenes.Box("DeadZone", null, new Vector3(0, 0, 20), new Vector3(10, 3, 10));
+        zone.gameObject.AddComponent<DeadZone>();
+        Scenes.DriveTo(zone.transform);
+        Host.Run(3.5f);
+        CarParkUICtrl ui = rule.uiCtrl;
+        Assert.True(ui.result.activeInHierarchy);
+        Assert.Equal(" x5  x200", ui.FreeModeInfo.text);
+        Assert.Equal("1000", ui.FreeModeReward.text);
+        Assert.Equal("1000", ui.FreeModeTotal.text);
+
+        // Leaving the zone kills the car again: the panel stays as it was.
+        rule.freeModeCheckPointNumber = 6;
+        rule.userCar.transform.position = Vector3.zero;
+        Host.Run(5);
+        Assert.Equal(" x5  x200", ui.FreeModeInfo.text);
+    }
+}
