@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The loading scene's script. LoadScene notes the scene and loads the loading scene; there Start
-/// loads the noted scene, which comes in at the end of that frame.
+/// loads the noted scene, which comes in at the end of that frame, at normal time (a paused level
+/// keeps the scale at 0 until it is gone).
 /// </summary>
 public class Loading : MonoBehaviour
 {
@@ -16,6 +17,7 @@ public class Loading : MonoBehaviour
 
     void Start()
     {
+        TimeManager.scale = 1;
         Application.LoadLevel(nextSceneName);
     }
 }

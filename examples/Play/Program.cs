@@ -50,7 +50,6 @@ public static class Program
         Console.WriteLine("level 2 unlocked: " + global::Main.Sington().GetNowLevelData(2).isunlcok + ", best stars " + global::Main.Sington().GetNowLevelData(1).nowStars);
 
         Console.WriteLine("== Next level");
-        TimeManager.scale = 1;
         rule.OnNextLevel();
         Host.Run(0.1f);
         Console.WriteLine("scene " + Application.loadedLevelName + ", level " + global::Main.Sington().GetUserData().nowlevel);
