@@ -13,7 +13,7 @@ public static class Program
         Application.LoadLevel("Garage");
         Host.Frame();
 
-        Console.WriteLine("== Garage: the level page opens");
+        Console.WriteLine("== scene " + Application.loadedLevelName + ": the level page opens");
         LevelSelect select = UnityEngine.Object.FindObjectOfType<LevelSelect>();
         select.LoadData();
         Host.Run(2);
