@@ -65,21 +65,7 @@ public static partial class Scenes
         GetBodyNode node = root.AddComponent<GetBodyNode>();
         node.nodeName = "TrailerNode";
         node.parkAre = Bay("ParkArea", root.transform, Vector3.zero);
-        node.parkAre.gameObject.AddComponent<TrailerHitch>().trailer = FreeModeTrailer(root.transform);
-    }
-
-    static GameObject FreeModeTrailer(Transform parent)
-    {
-        GameObject g = Obj("Trailer", parent);
-        g.transform.localPosition = new Vector3(0, 0, -10);
-        g.AddComponent<Rigidbody>().isKinematic = true;
-        g.AddComponent<CharacterJoint>();
-        Trailer trailer = g.AddComponent<Trailer>();
-        trailer.backRunLight = Obj("BackRunLight", g.transform);
-        trailer.rightBackLight = Obj("RightBackLight", g.transform);
-        trailer.leftBackLight = Obj("LeftBackLight", g.transform);
-        trailer.breakLight = Obj("BreakLight", g.transform);
-        return g;
+        node.parkAre.gameObject.AddComponent<TrailerHitch>().trailer = Trailer(root.transform, new Vector3(0, 0, -10)).gameObject;
     }
 
     // A delivery spot: the bay to leave the trailer in, refilled with a park item or a parked car.
