@@ -90,9 +90,8 @@ public class UnlockBodyNode : MissionNode
 
                     GameObject rewardObj = GameObject.Find("FreeModeReward");
                     rewardObj.GetComponent<FreeModeReward>().playAnimation();
-                    // In free mode the node removes itself rather than completing, so it fires
-                    // only once.
-                    Destroy(this.transform.gameObject);
+                    // In free mode completing the node completes its park area, which asks for the next node.
+                    MissionComplete();
                 }
 
             }

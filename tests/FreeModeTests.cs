@@ -157,40 +157,42 @@ public class FreeModeTests : GameTest
         Assert.Equal("200", rule.uiCtrl.nowMoneyText.text);
     }
 
+    // Plays the nodes as they come, driving into each and waiting there, up to one of the given
+    // kind (c a checkpoint, T a trailer, P a park area); gives the kinds played.
+    static string PlayNodesUpTo(char last)
+    {
+        string kinds = "";
+        while (kinds.Length < 40 && !kinds.EndsWith(last))
+        {
+            Transform node = Manager.transform.GetChild(Manager.transform.childCount - 1);
+            GetBodyNode hitch = node.GetComponent<GetBodyNode>();
+            UnlockBodyNode[] unhitch = node.GetComponentsInChildren<UnlockBodyNode>();
+            kinds += hitch ? 'T' : unhitch.Length > 0 ? 'P' : 'c';
+            Scenes.DriveTo(hitch ? hitch.parkAre.transform : unhitch.Length > 0 ? unhitch[0].parckAre.transform : node);
+            Host.Run(2.5f);
+        }
+        return kinds;
+    }
+
     [Fact]
-    public void ATrailerIsHitchedAndDeliveredForItsReward()
+    public void FreeModeGoesOnAfterEachDeliveryAndTheTrailerGoes9sLater()
     {
         CarParkGameRule rule = StartFreeMode();
         PartyBus bus = rule.userCar.GetComponent<PartyBus>();
-        FreeModeNodeManage_Truck manager = Manager;
-        manager.AddNode(manager.carBodyPrefab[0]);
-        Host.Run(0.2f);
-        GetBodyNode hitch = Newest<GetBodyNode>();
-        Scenes.DriveTo(hitch.parkAre.transform);
-        Host.Run(2.5f);
+        Host.Run(4.2f);
+        PlayNodesUpTo('T');
         GameObject trailer = bus.nowConnetBody;
-        Assert.True(trailer != null && hitch == null);
-
-        manager.AddNode(manager.parkAreaPrefab);
-        Host.Run(0.2f);
-        FreeModeLevel spot = Newest<FreeModeLevel>();
-        UnlockBodyNode unhitch = spot.GetComponentsInChildren<UnlockBodyNode>()[0];
-        Scenes.DriveTo(unhitch.parckAre.transform);
-        Host.Run(2.5f);
-        FreeModeReward reward = Object.FindObjectOfType<FreeModeReward>();
-        Assert.Equal(1500, Money);
-        Assert.NotEqual("500", reward.rewardText.text);
-        Assert.True(bus.nowConnetBody == null && unhitch == null);
-        Assert.Equal(trailer, spot.hadUnlockItem);
-        Host.Run(2);
-        Assert.Equal("500", reward.rewardText.text);
-        Host.Run(2);
-        Assert.Equal(0, reward.rewardText.color.a);
-
-        // The empty spot drops the trailer and takes a parked car.
-        Host.Run(300, 0.5f);
+        int money = Money;
+        string kinds = PlayNodesUpTo('P');
+        Assert.Equal(money + 200 * (kinds.Length - 1) + 500, Money);
+        Assert.True(bus.nowConnetBody == null && trailer != null);
+        Host.Run(8.5f);
+        Assert.True(trailer != null);
+        Host.Run(0.1f);
         Assert.True(trailer == null);
-        Assert.Equal("ParkedCar(Clone)", spot.transform.GetChild(0).name);
+
+        // The next delivery, then the third trailer.
+        Assert.EndsWith("T", PlayNodesUpTo('P') + PlayNodesUpTo('T'));
     }
 
     [Fact]

@@ -78,6 +78,7 @@ public static partial class Scenes
         level.parkCar = Host.Prefab("ParkedCar");
         UnlockBodyNode unlock = Add<UnlockBodyNode>("Unhitch", root.transform);
         unlock.nodeName = "Unhitch";
+        unlock.isCompleteParent = true;
         unlock.parckAre = Bay("ParkArea", unlock.transform, Vector3.zero);
     }
 }
