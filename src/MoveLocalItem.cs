@@ -6,16 +6,16 @@ using UnityEngine;
 /// </summary>
 public class MoveLocalItem : JointItems.JointItem
 {
-    public override void Init()
-    {
-        // Starts from the position set in the scene.
-        actionCurrentValue = itemRoot.localPosition;
-    }
+	public override void Init()
+	{
+		// Starts from the position set in the scene.
+		this.actionCurrentValue = this.itemRoot.localPosition;
+	}
 
-    public override void SetCurrentValue(float value)
-    {
-        base.SetCurrentValue(value);
-        itemRoot.localPosition = actionCurrentValue;
-        FreshConnectedItem();
-    }
+	public override void SetCurrentValue(float value)
+	{
+		base.SetCurrentValue(value);
+		this.itemRoot.localPosition = this.actionCurrentValue;
+		this.FreshConnectedItem();
+	}
 }

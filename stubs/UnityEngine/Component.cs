@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not rebuilt here): Component, Behaviour and MonoBehaviour (invokes, coroutines).
-using System;
 using System.Collections;
 
 namespace UnityEngine
@@ -10,20 +9,13 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public bool CompareTag(string tag) => gameObject.tag == tag;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
 
-        public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
             gameObject.SendMessage(methodName, value, options);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => gameObject.SendMessageUpwards(methodName, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-            gameObject.SendMessageUpwards(methodName, value, options);
     }
 
     public class Behaviour : Component
@@ -34,7 +26,6 @@ namespace UnityEngine
             get => on;
             set { if (on == value) return; on = value; Runtime.Sync(gameObject); }
         }
-        public bool isActiveAndEnabled => on && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -47,10 +38,8 @@ namespace UnityEngine
             Runtime.invokes.Add(new Runtime.Pending { target = this, method = methodName, at = Time.now + time, rate = repeatRate });
         public void CancelInvoke() => Runtime.CancelInvokes(this, null);
         public void CancelInvoke(string methodName) => Runtime.CancelInvokes(this, methodName);
-        public bool IsInvoking(string methodName) => Runtime.invokes.Exists(p => !p.dead && p.target == this && p.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Runtime.StartCoroutine(this, routine);
-        public void StopAllCoroutines() => Runtime.StopCoroutines(this);
 
         public static void print(object message) => Debug.Log(message);
     }

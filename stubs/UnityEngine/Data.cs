@@ -14,11 +14,8 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
-        public float mass { get; set; } = 1;
         public Vector3 centerOfMass { get; set; }
         public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rotation) { transform.rotation = rotation; }
     }
 
     public class Joint : Component
@@ -74,7 +71,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { floats[name] = value; }
         public float GetFloat(string name) => floats.TryGetValue(name, out float f) ? f : 0;
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-        public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
     }
 
     public class Texture : Object { }
@@ -110,17 +106,12 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float minDistance { get; set; } = 1;
         public float maxDistance { get; set; } = 500;
-        public bool playOnAwake { get; set; } = true;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
     }
 
     public sealed class CanvasGroup : Component
     {
         public float alpha { get; set; } = 1;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public static class Gizmos

@@ -9,24 +9,21 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double now, unscaledNow;
+        internal static double now;
         public static float timeScale { get; set; } = 1;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float time => (float)now;
-        public static float unscaledTime => (float)unscaledNow;
 
         internal static void Step(float seconds)
         {
             unscaledDeltaTime = seconds;
             deltaTime = seconds * timeScale;
             now += deltaTime;
-            unscaledNow += seconds;
         }
 
         internal static void Reset()
         {
-            now = unscaledNow = 0;
+            now = 0;
             deltaTime = unscaledDeltaTime = 0;
             timeScale = 1;
         }
@@ -74,10 +71,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => prefs[key] = value;
         public static void SetFloat(string key, float value) => prefs[key] = value;
         public static void SetString(string key, string value) => prefs[key] = value;
-        public static bool HasKey(string key) => prefs.ContainsKey(key);
-        public static void DeleteKey(string key) => prefs.Remove(key);
         public static void DeleteAll() => prefs.Clear();
-        public static void Save() { }
     }
 
     public class TextAsset : Object
@@ -113,14 +107,11 @@ namespace UnityEngine
             if (Runtime.scenes.ContainsKey(name)) Runtime.nextScene = name;
             else Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
         }
-
-        public static void Quit() => Console.WriteLine("Application.Quit");
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
     }
 
@@ -148,7 +139,6 @@ namespace UnityEngine
 
         public int value;
         public static implicit operator int(LayerMask mask) => mask.value;
-        public static implicit operator LayerMask(int value) => new LayerMask { value = value };
         public static int NameToLayer(string layerName) => layerName == null ? -1 : Array.IndexOf(names, layerName);
     }
 

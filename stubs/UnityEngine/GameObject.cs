@@ -20,10 +20,6 @@ namespace UnityEngine
             transform = new Transform();
             Attach(transform);
         }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         public Transform transform { get; private set; }
         public GameObject gameObject => this;
@@ -115,14 +111,12 @@ namespace UnityEngine
         public static GameObject Find(string name) => Runtime.objects.Find(g => g.Live && g.name == name);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Runtime.objects.FindAll(g => g.Live && g.tag == tag).ToArray();
 
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             if (!Runtime.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
 
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
         public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             bool got = false;
