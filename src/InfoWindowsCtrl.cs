@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// A dialog with a text and a yes and a no button (the buttons call OnYes and OnNo). It is made
-/// from the Resources prefab "InfoWindows" if there is one, else as a bare object with a Text.
+/// from the Resources prefab "InfoWindows".
 /// Nothing in it waits on game time, so it works while the game is paused.
 /// </summary>
 public class InfoWindowsCtrl : MonoBehaviour
@@ -16,24 +16,9 @@ public class InfoWindowsCtrl : MonoBehaviour
 
     public static void AddInfo(GameObject target, string info, string yesMethodName, bool singleButton, string noMethodName)
     {
-        InfoWindowsCtrl window;
-        Object prefab = Resources.Load("InfoWindows");
-        if (prefab != null)
-        {
-            window = ((GameObject)Instantiate(prefab)).GetComponent<InfoWindowsCtrl>();
-        }
-        else
-        {
-            GameObject windowObject = new GameObject();
-            windowObject.name = "InfoWindow";
-            window = windowObject.AddComponent<InfoWindowsCtrl>();
-            window.infoText = windowObject.AddComponent<Text>();
-        }
+        InfoWindowsCtrl window = ((GameObject)Instantiate(Resources.Load("InfoWindows"))).GetComponent<InfoWindowsCtrl>();
         window.infoText.text = info;
-        if (window.noButton != null)
-        {
-            window.noButton.SetActive(!singleButton);
-        }
+        window.noButton.SetActive(!singleButton);
         window.target = target;
         window.yesMethodName = yesMethodName;
         window.noMethodName = noMethodName;

@@ -32,11 +32,12 @@ public class BonusTaskTests : GameTest
         CarParkGameRule.single.userCar.SendMessage("OnCollisionEnter", new Collision { gameObject = other });
     }
 
-    static GameObject Zone(Transform t)
+    // The level's no-hit zone, moved off the start.
+    static void Zone(Transform t)
     {
-        GameObject zone = Scenes.Box("Zone", t, new Vector3(30, 0, 0), new Vector3(10, 5, 10)).gameObject;
-        zone.AddComponent<CanNotHitTrigger>();
-        return zone;
+        Transform zone = t.Find("NoHitZone");
+        zone.localPosition = new Vector3(30, 0, 0);
+        zone.GetComponent<BoxCollider>().size = new Vector3(10, 5, 10);
     }
 
     [Fact]

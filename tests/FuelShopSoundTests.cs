@@ -44,10 +44,9 @@ public class FuelShopSoundTests : GameTest
     public void FuelRefillsShowsAndIsToppedUpByAnAdInGame()
     {
         CarParkGameRule rule = StartLevel();
-        OiShowlPanel panel = Made<OiShowlPanel>("OilPanel");
-        panel.pesentText = Scenes.Label("Pesent", panel.transform);
-        panel.pesentImage = Scenes.Ui("Fill", panel.transform).AddComponent<Image>();
-        panel.remainText = Scenes.Label("Remain", panel.transform);
+        // The fuel button, shown as in free mode.
+        rule.oilButton.SetActive(true);
+        OiShowlPanel panel = rule.oilButton.GetComponent<OiShowlPanel>();
         PlayerPrefs.SetFloat(Oil.oilKey, 75);
         PlayerPrefs.SetString(Oil.oilTimeKey, DateTime.Now.AddSeconds(-1300).Ticks.ToString());
         Host.Frame();
@@ -127,8 +126,9 @@ public class FuelShopSoundTests : GameTest
         Assert.True(bought.waitBuyButton.activeSelf && bought.watchADsMask.activeSelf);
         Assert.False(bought.buyButtonMask.activeSelf);
 
-        RemoveAdButton remove = Made<Image>("RemoveAd").gameObject.AddComponent<RemoveAdButton>();
+        Load("Garage");
         Host.Frame();
+        RemoveAdButton remove = Object.FindObjectOfType<RemoveAdButton>();
         remove.OnPointerUp(null);
         Host.Frame();
         Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1), remove.GetComponent<Image>().color);
@@ -183,8 +183,8 @@ public class FuelShopSoundTests : GameTest
         Load("Garage");
         ChangeScene.lastSceneName = "Garage";
         TimeManager.scale = 0;
-        RemoveAdButton remove = Made<Image>("RemoveAd").gameObject.AddComponent<RemoveAdButton>();
         Host.Frame();
+        RemoveAdButton remove = Object.FindObjectOfType<RemoveAdButton>();
         Assert.Equal(Color.white, remove.GetComponent<Image>().color);
         remove.OnPointerUp(null);
         Assert.Equal(1, TimeManager.scale);
@@ -223,10 +223,9 @@ public class FuelShopSoundTests : GameTest
     public void SoundSettingsSaveTheVolumesThatSilenceTheGame()
     {
         PersistentAudioSettings.MusicVolume = 0;
-        SoundSetting setting = Made<SoundSetting>("Sound");
-        setting.sound = Scenes.Ui("SoundToggle", setting.transform).AddComponent<Toggle>();
-        setting.music = Scenes.Ui("MusicToggle", setting.transform).AddComponent<Toggle>();
+        Load("Garage");
         Host.Frame();
+        SoundSetting setting = Object.FindObjectOfType<SoundSetting>();
         Assert.True(setting.sound.isOn);
         Assert.False(setting.music.isOn);
         setting.OnSound(false);

@@ -34,7 +34,6 @@ public class GarageAndWinTests : GameTest
         Game.GetNowLevelData(2).nowStars = 3;
         Game.GetNowLevelData(2).weather = 4;
         Game.GetNowLevelData(1).nowStars = 1;
-        Host.Asset("Level/Level2", Scenes.Level(2, null));
         LevelSelect select = OpenLevelPage();
         Assert.Equal(40, select.maker.GetIconList().Count);
         LevelIcon one = Icon(select, 1), two = Icon(select, 2), three = Icon(select, 3);
@@ -113,7 +112,6 @@ public class GarageAndWinTests : GameTest
     public void TheLastLevelsWinUnlocksNothingAndNextGoesToTheCover()
     {
         Game.GetUserData().nowlevel = 40;
-        Host.Asset("Level/Level40", Scenes.Level(40, null));
         StartLevel();
         CarParkGameRule rule = Win();
         Assert.Equal("240", rule.uiCtrl.totalBonus.text);

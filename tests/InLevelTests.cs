@@ -72,7 +72,7 @@ public class InLevelTests : GameTest
     public void PauseStopsTimeAndDpadUntilHidden()
     {
         CarParkGameRule rule = StartLevel();
-        var dpad = Scenes.Add<CnControls.DpadInputHelper>("Dpad");
+        var dpad = Object.FindObjectOfType<CnControls.DpadInputHelper>();
         rule.ShowPause();
         Host.Run(0.5f);
         Assert.Equal(0, TimeManager.scale);
@@ -200,11 +200,10 @@ public class InLevelTests : GameTest
         CarParkGameRule rule = StartLevel();
         rule.sceneChanger.SetWeather4();
         Zone<Tubetrigger>(rule.userCar.transform.position);
-        Zone<CanNotHitTrigger>(rule.userCar.transform.position);
         Host.Frame();
         Assert.False(rule.sceneChanger.rain.activeSelf);
         Assert.True(rule.ingameMission.isInCanNotHitTrigger);
-        rule.userCar.transform.position += new Vector3(0, 0, 30);
+        rule.userCar.transform.position += new Vector3(30, 0, 0);
         Host.Frame();
         Assert.True(rule.sceneChanger.rain.activeSelf);
         Assert.False(rule.ingameMission.isInCanNotHitTrigger);
@@ -237,19 +236,18 @@ public class InLevelTests : GameTest
         Assert.NotSame(rule, CarParkGameRule.single);
     }
 
+    // The fail panel's skip button.
     static void SkipLevel()
     {
-        var skip = Scenes.Add<bravonia.WatchADsToSkipLevel>("Skip");
-        skip.watchADToSkipLevel = Scenes.Add<RewardWatchAdButton>("SkipButton");
+        CarParkGameRule.single.uiCtrl.OpenFail();
         Host.Frame();
-        skip.watchADToSkipLevel.OnClickWatchVideo();
+        Object.FindObjectOfType<bravonia.WatchADsToSkipLevel>().watchADToSkipLevel.OnClickWatchVideo();
         Host.Run(0.1f);
     }
 
     [Fact]
     public void SkipLevelLoadsTheNextOrCoverAfterTheLast()
     {
-        Host.Asset("Level/Level2", Scenes.Level(2, null));
         StartLevel();
         SkipLevel();
         Assert.Equal("ingame", Application.loadedLevelName);

@@ -160,11 +160,10 @@ public class LookWeatherUiTests : GameTest
     [Fact]
     public void AMissionTriggerStartsAfter3sAndHides10sAfterTheCarLeaves()
     {
+        Transform car = StartLevel().userCar.transform;
         Item item = Add<Item>("Item");
         item.nodeName = "Item";
         Zone<MissionTrigger>("Zone", Vector3.zero).targetMissionItem = item;
-        Transform car = Box("Car", null, Vector3.zero, Vector3.one, false).transform;
-        car.gameObject.layer = LayerMask.NameToLayer("CarCreatTrigger");
         Host.Run(2.9f);
         car.position = V(0, 9);
         Host.Run(0.2f);

@@ -1,4 +1,4 @@
-// The prefabs that the level's retry and the menus' back key load by name.
+// The prefabs that the level's retry, the menus' back key and the dialogs load by name.
 using UnityEngine;
 
 public static partial class Scenes
@@ -13,5 +13,14 @@ public static partial class Scenes
         }));
         // The exit prompt that Escape opens in a menu scene.
         Host.Asset("ExitGame", Host.Prefab("ExitGame", root => root.AddComponent<RectTransform>()));
+        // The dialog that InfoWindowsCtrl opens; its yes and no buttons call OnYes and OnNo.
+        Host.Asset("InfoWindows", Host.Prefab("InfoWindows", root =>
+        {
+            root.AddComponent<RectTransform>();
+            InfoWindowsCtrl window = root.AddComponent<InfoWindowsCtrl>();
+            window.infoText = Label("Text", root.transform);
+            Ui("Yes", root.transform);
+            window.noButton = Ui("No", root.transform);
+        }));
     }
 }

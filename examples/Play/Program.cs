@@ -1,4 +1,5 @@
-// Plays the host's part: level 1 from the garage to the win, printing what the game shows.
+// Plays the host's part: level 1 from the garage to the win, then level 2 from the garage to the
+// win, printing what the game shows.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -12,7 +13,16 @@ public static class Program
         global::Main.Sington();
         Application.LoadLevel("Garage");
         Host.Frame();
+        for (int i = 0; i < 2; i++)
+        {
+            PlayFromGarage();
+        }
+    }
 
+    // The level page, the chosen level played to the win, and Next back to the garage.
+    static void PlayFromGarage()
+    {
+        int level = global::Main.Sington().GetUserData().nowlevel;
         Console.WriteLine("== scene " + Application.loadedLevelName + ": the level page opens");
         LevelSelect select = UnityEngine.Object.FindObjectOfType<LevelSelect>();
         select.LoadData();
@@ -47,7 +57,7 @@ public static class Program
         CarParkUICtrl ui = rule.uiCtrl;
         Console.WriteLine("win panel " + ui.win.activeInHierarchy + ", stars " + rule.ingameMission.star1 + " " + rule.ingameMission.star2 + " " + rule.ingameMission.star3 + ", cup " + ui.cupRoot.activeSelf);
         Console.WriteLine("bonus " + ui.Bonue1.text + " " + ui.Bonus2.text + " " + ui.Bonus3.text + " = " + ui.totalBonus.text + ", money " + global::Main.Sington().GetUserData().money);
-        Console.WriteLine("level 2 unlocked: " + global::Main.Sington().GetNowLevelData(2).isunlcok + ", best stars " + global::Main.Sington().GetNowLevelData(1).nowStars);
+        Console.WriteLine("level " + (level + 1) + " unlocked: " + global::Main.Sington().GetNowLevelData(level + 1).isunlcok + ", best stars " + global::Main.Sington().GetNowLevelData(level).nowStars);
 
         Console.WriteLine("== Next level");
         rule.OnNextLevel();

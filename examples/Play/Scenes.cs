@@ -14,7 +14,10 @@ public static partial class Scenes
         Host.Scene("Garage", Garage);
         Host.Scene("ingame", Ingame);
         Host.Asset("LoadBar/ParkInfo", ParkInfo());
-        Host.Asset("Level/Level1", Level(1, null));
+        for (int n = 1; n <= 40; n++)
+        {
+            Host.Asset("Level/Level" + n, Level(n, null));
+        }
         Host.Asset("Bus/car1", Car());
         foreach (string tex in new[] { "car1Paint1", "car1Paint1_0i", "car1Wheel1" })
         {
@@ -94,7 +97,23 @@ public static partial class Scenes
         select.maker.iconPrefab = Host.Prefab("LevelIcon", Icon);
         select.taskPlane = Panel("TaskPanel", "TaskPanel", canvas).AddComponent<TaskPlanel>();
         select.taskPlane.taskTexts = Tasks(select.taskPlane.transform);
+        OilShow(Ui("OilButton", canvas));
+        // Its toggles call OnSound and OnMusic.
+        SoundSetting sound = Ui("SoundSetting", canvas).AddComponent<SoundSetting>();
+        sound.sound = Ui("Sound", sound.transform).AddComponent<Toggle>();
+        sound.music = Ui("Music", sound.transform).AddComponent<Toggle>();
+        // A press is its OnPointerUp.
+        Ui("RemoveAd", canvas).AddComponent<Image>().gameObject.AddComponent<RemoveAdButton>();
         Particles(canvas);
+    }
+
+    // The fuel display on a button; a press calls its OnBuyOil.
+    static void OilShow(GameObject button)
+    {
+        OiShowlPanel oil = button.AddComponent<OiShowlPanel>();
+        oil.pesentText = Label("Pesent", button.transform);
+        oil.pesentImage = Ui("Fill", button.transform).AddComponent<Image>();
+        oil.remainText = Label("Remain", button.transform);
     }
 
     static void Icon(GameObject root)
@@ -142,6 +161,7 @@ public static partial class Scenes
         ui.blackmask = Ui("BlackMask", canvas);
         ui.ctrls = new GameObject[0];
         ui.cameraButtons = new[] { Button("FristCamera", canvas), Button("AICamera", canvas), Button("CarBack2", canvas), Button("CarBack", canvas) };
+        Ui("Dpad", canvas).AddComponent<CnControls.DpadInputHelper>();
         ui.missionInfoUI = Ui("MissionInfo", canvas).AddComponent<MissionInfoUI>();
         ui.missionInfoUI.showPosition = new Vector2(0, -50);
         ui.missionInfoUI.hidePosition = new Vector2(0, 100);
@@ -151,6 +171,9 @@ public static partial class Scenes
         ui.pause = Panel("Pause", "Pause", canvas);
         ui.fail = Panel("Fail", "Fail", canvas);
         ui.failInfoText = Label("FailInfo", ui.fail.transform);
+        // The skip button: a press calls its OnClickWatchVideo.
+        bravonia.WatchADsToSkipLevel skip = Ui("SkipLevel", ui.fail.transform).AddComponent<bravonia.WatchADsToSkipLevel>();
+        skip.watchADToSkipLevel = skip.gameObject.AddComponent<RewardWatchAdButton>();
 
         Transform winRoot = Panel("WinRoot", "win", canvas).transform;
         ui.win = Ui("Win", winRoot);
@@ -188,6 +211,7 @@ public static partial class Scenes
         rule.taskpanel = Panel("TaskPanel", "taskPanel", canvas).AddComponent<TaskPlanel>();
         rule.taskpanel.taskTexts = Tasks(rule.taskpanel.transform);
         rule.oilButton = Ui("OilButton", canvas);
+        OilShow(rule.oilButton);
         rule.oilButton.SetActive(false);
         rule.treeStars = Ui("TreeStars", canvas);
         rule.startBlack = Ui("StartBlack", canvas).AddComponent<CanvasGroup>();
@@ -252,7 +276,8 @@ public static partial class Scenes
     }
 
     // Level n: the car placed at the start, one bay to park in, the success node; stars 2 and 3
-    // from a no-hit task and a time task (as level 1's data names them). extra adds to the level.
+    // from a no-hit task, with a no-hit zone over the level, and a time task (as the levels' data
+    // names them). extra adds to the level.
     public static GameObject Level(int n, Action<Transform> extra)
     {
         return Host.Prefab("Level" + n, root =>
@@ -265,6 +290,7 @@ public static partial class Scenes
             park.parckAre = Bay("ParkArea", park.transform, new Vector3(0, 0, 40));
             Node<SuccessNode>("Success", t);
             Add<CarHitDetect>("NoHit", t);
+            Box("NoHitZone", t, new Vector3(0, 0, 20), new Vector3(20, 6, 60)).gameObject.AddComponent<CanNotHitTrigger>();
             InGameTimeDetect timeTask = Add<InGameTimeDetect>("InTime", t);
             timeTask.maxTime = 90;
             timeTask.missionId = 3;
@@ -287,6 +313,7 @@ public static partial class Scenes
             machine.cab = Obj("Cab", root.transform);
             machine.body = Obj("Body", root.transform);
             Box("ParkCube", root.transform, Vector3.zero, new Vector3(2.4f, 1, 6), false);
+            Box("CreatTrigger", root.transform, Vector3.zero, new Vector3(2.4f, 2, 6)).gameObject.layer = LayerMask.NameToLayer("CarCreatTrigger");
             Obj("Connect", root.transform).transform.localPosition = new Vector3(0, 0, -3.5f);
             Obj("ItemPosition", root.transform).transform.localPosition = new Vector3(0, 1.5f, -1);
             foreach (string wheel in new[] { "WheelFL", "WheelFR", "WheelRL", "WheelRR" })
