@@ -24,22 +24,18 @@ public class FreeModeTests : GameTest
 
     static T Newest<T>() where T : MissionNode => Object.FindObjectsOfType<T>().Last();
 
-    // The garage's lock info, started.
+    // The cover's lock info, started.
     static FreeModeLockInfo LockInfo()
     {
-        FreeModeLockInfo info = Scenes.Add<FreeModeLockInfo>("FreeModeLock");
-        info.destStarNumber = info.nowStarNumber = new Text[0];
-        info.nowAndDestStarNumber = new[] { Scenes.Label("Stars", info.transform) };
-        info.freeModeObj = new[] { Scenes.Obj("Lock", info.transform) };
-        info.tip = Scenes.Obj("Tip", info.transform);
+        Load("Cover");
         Host.Frame();
-        return info;
+        return Object.FindObjectOfType<FreeModeLockInfo>();
     }
 
     // Free mode as the menu leaves it, the level started.
     static CarParkGameRule StartFreeMode()
     {
-        PlayerPrefs.SetInt("IsFreeMode", 1);
+        Scenes.EnterFreeMode();
         Random.InitState(1);
         return StartLevel();
     }
@@ -47,9 +43,6 @@ public class FreeModeTests : GameTest
     [Fact]
     public void FreeModeOpensAtTheStarTarget()
     {
-        FreeModeUI ui = Scenes.Add<FreeModeUI>("ModeUI");
-        ui.freeModeUI = new[] { Scenes.Obj("Free") };
-        ui.nomalModeUI = new[] { Scenes.Obj("Normal") };
         for (int i = 2; i <= 10; i++)
         {
             Stars(i, 3);
@@ -58,6 +51,7 @@ public class FreeModeTests : GameTest
         Assert.Equal("9/10", info.nowAndDestStarNumber[0].text);
         Assert.True(info.freeModeObj[0].activeSelf);
         Assert.False(info.tip.activeSelf);
+        FreeModeUI ui = Object.FindObjectOfType<FreeModeUI>();
         Assert.True(ui.nomalModeUI[0].activeSelf && !ui.freeModeUI[0].activeSelf);
 
         Stars(11, 3);
@@ -99,10 +93,10 @@ public class FreeModeTests : GameTest
     [Fact]
     public void OnlyAnApprovedPurchaseUnlocksFreeMode()
     {
-        FreeModePopPanel panel = Scenes.Panel("FreeModePanel", "FreeModePanel", null).AddComponent<FreeModePopPanel>();
-        panel.LockFreemodeImage = Scenes.Obj("Locked");
-        panel.nomalFreemodeImage = Scenes.Obj("Open");
+        Load("Cover");
+        UITween.ShowTween("FreeModePanel");
         Host.Frame();
+        FreeModePopPanel panel = Object.FindObjectOfType<FreeModePopPanel>();
         panel.OnRealMoneyBuy();
         Host.Run(0.5f);
         Assert.True(panel.gameObject.activeSelf && panel.LockFreemodeImage.activeSelf);

@@ -46,7 +46,7 @@ public class InLevelTests : GameTest
     [Fact]
     public void FreeModeTimeCountsUp()
     {
-        PlayerPrefs.SetInt("IsFreeMode", 1);
+        Scenes.EnterFreeMode();
         Host.Asset("Level/Level_FreeMode", Host.Prefab("FreeMode"));
         CarParkGameRule rule = StartLevel();
         Assert.True(rule.time > 1.3f);

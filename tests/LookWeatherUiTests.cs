@@ -102,7 +102,7 @@ public class LookWeatherUiTests : GameTest
         Post("FreshView");
         Assert.False(s.snow.activeSelf);
         Assert.Equal("t0", Tex(ground));
-        PlayerPrefs.SetInt("IsFreeMode", 1);
+        EnterFreeMode();
         var seen = new HashSet<bool>();
         for (int i = 0; i < 40; i++)
         {

@@ -1,4 +1,5 @@
-// The host's part for free mode: the level "Level/Level_FreeMode" and its node prefabs.
+// The host's part for free mode: the cover's free-mode lock and unlock panel, the menu's entry to
+// free mode, and the level "Level/Level_FreeMode" with its node prefabs.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,45 @@ public static partial class Scenes
     static void RegisterFreeMode()
     {
         Host.Asset("Level/Level_FreeMode", FreeModeLevelPrefab());
+    }
+
+    // The cover: the free-mode lock with its star counts and tip, the free-mode and normal-mode
+    // groups, and the unlock panel shown by its tween name (its buy button calls OnRealMoneyBuy,
+    // its close button HideFreePanel).
+    static void Cover()
+    {
+        Transform canvas = Ui("Canvas", null).transform;
+        FreeModeLockInfo info = Ui("FreeModeLock", canvas).AddComponent<FreeModeLockInfo>();
+        GameObject stars = Ui("LockStars", info.transform);
+        info.destStarNumber = new[] { Label("DestStars", stars.transform) };
+        info.nowStarNumber = new[] { Label("NowStars", stars.transform) };
+        info.nowAndDestStarNumber = new[] { Label("Stars", stars.transform) };
+        info.freeModeObj = new[] { Ui("Lock", info.transform), stars };
+        info.tip = Ui("Tip", info.transform);
+        FreeModeUI modes = Ui("ModeUI", canvas).AddComponent<FreeModeUI>();
+        modes.freeModeUI = new[] { Ui("FreeMode", modes.transform) };
+        modes.nomalModeUI = new[] { Ui("NormalMode", modes.transform) };
+
+        FreeModePopPanel panel = Panel("FreeModePanel", "FreeModePanel", canvas).AddComponent<FreeModePopPanel>();
+        Transform p = panel.transform;
+        panel.destStar = Label("DestStar", p);
+        panel.nowStar = Label("NowStar", p);
+        panel.destStar2 = Label("DestStar2", p);
+        panel.nowStar2 = Label("NowStar2", p);
+        panel.ProsessSliderImage = Ui("Progress", p).AddComponent<Image>();
+        panel.destStar3 = Label("DestStar3", p);
+        panel.LockFreemodeImage = Ui("Locked", p);
+        panel.nomalFreemodeImage = Ui("Open", p);
+        panel.freeModeFriceText = Label("FreeModePrice", p);
+        panel.priceText = Label("Price", p);
+    }
+
+    // Free mode as the cover's menu enters it (that script is not part of this code): the game has
+    // started, so its first-run flags are written, and the menu sets the flag.
+    public static void EnterFreeMode()
+    {
+        ModeInfo.GetSington().GameStartSet();
+        PlayerPrefs.SetInt(ModeInfo.GetSington().IsFreeMode, 1);
     }
 
     // The node manager with its positions and node prefabs, and the delivery reward notice.

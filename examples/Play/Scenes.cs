@@ -9,7 +9,7 @@ public static partial class Scenes
     // Registers every scene and asset the game loads.
     public static void Register()
     {
-        Host.Scene("Cover", () => new GameObject("Cover"));
+        Host.Scene("Cover", Cover);
         Host.Scene("Loading", () => new GameObject("Loading").AddComponent<Loading>());
         Host.Scene("Garage", Garage);
         Host.Scene("ingame", Ingame);
