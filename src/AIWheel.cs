@@ -16,8 +16,8 @@ public class AIWheel : MonoBehaviour
 	{
 		if (this.iswalk)
 		{
-			// Steps the x angle by speed each tick.
-			base.transform.localEulerAngles += new Vector3(this.speed, 0f, 0f);
+			// Turns by speed about its own x axis each tick.
+			base.transform.Rotate(this.speed, 0f, 0f);
 		}
 	}
 

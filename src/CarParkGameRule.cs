@@ -164,9 +164,9 @@ public class CarParkGameRule : MonoBehaviour
         car.GetComponent<Rigidbody>().isKinematic = true;
         car.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
         car.position = trafficSystem.oldCarPosition;
-        // Rises 2 along the old local up, then after the rotation 1 more along the new local up.
-        car.transform.Translate(0, 2, 0);
+        // The saved angle is set first, so the car rises 3 along its upright local up.
         car.eulerAngles = trafficSystem.oldCarAngle;
+        car.transform.Translate(0, 2, 0);
         car.transform.Translate(0, 1, 0);
 
         if (car.GetComponent<PartyBus>().nowConnetBody != null)

@@ -73,10 +73,13 @@ public class CarParkUICtrl : MonoBehaviour
         FreashCtrl();
         UITween.HideTween("Pause");
         // The panel is deactivated only after a one-second delay so the "Pause" hide tween can
-        // play on a visible object.
+        // play on a visible object, unless the game was paused again in that second.
         DOVirtual.DelayedCall(1f, () =>
         {
-            pause.SetActive(false);
+            if (!gameRule.isPause)
+            {
+                pause.SetActive(false);
+            }
         });
     }
 

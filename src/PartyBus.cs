@@ -113,9 +113,9 @@ public class PartyBus : MonoBehaviour {
             var comeTex = (Texture)Resources.Load("CarTex/" + carData.tempwheel.resouce);
             wheel.SetTexture("_MainTex", comeTex);
         }
-        else 
+        else if (carData != null)
         {
-            
+            wheel.SetColor("_Color", carData.tempwheel.paintcolor);
         }
     }
 

@@ -97,11 +97,12 @@ public class UnlockBodyNode : MissionNode
             }
             else
             {
-                // With no trailer attached, the info bar flashes and success is reset so the
-                // player must park again.
+                // With no trailer attached, the info bar flashes and success and its time are reset
+                // so the player must park again.
                 UITween.ShowTween("parkInfo");
                 UITween.HideTween("parkInfo");
                 parckAre.succeed = false;
+                parckAre.time = 0;
                 return;
             }
            

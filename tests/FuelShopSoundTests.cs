@@ -181,7 +181,6 @@ public class FuelShopSoundTests : GameTest
     public void RemoveAdsOpensTheShopWhoseButtonsSellCoins()
     {
         Load("Garage");
-        ChangeScene.lastSceneName = "Garage";
         TimeManager.scale = 0;
         Host.Frame();
         RemoveAdButton remove = Object.FindObjectOfType<RemoveAdButton>();

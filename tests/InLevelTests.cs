@@ -78,6 +78,12 @@ public class InLevelTests : GameTest
         Assert.Equal(0, TimeManager.scale);
         Assert.False(dpad.enabled);
         Assert.True(rule.uiCtrl.pause.activeSelf);
+        // Paused again within the second of the resume, the panel stays.
+        rule.HidePause();
+        Host.Run(0.5f);
+        rule.ShowPause();
+        Host.Run(1);
+        Assert.True(rule.uiCtrl.pause.activeSelf);
         rule.HidePause();
         Host.Run(1.1f);
         Assert.Equal(1, TimeManager.scale);
@@ -167,6 +173,7 @@ public class InLevelTests : GameTest
         GameObject traffic = Scenes.Obj("TrafficCar");
         rule.trafficSystem.cars.Add(traffic);
         rule.trafficSystem.FreashPoint(new Vector3(5, 0, 5), new Vector3(0, 90, 0));
+        car.eulerAngles = new Vector3(0, 0, 180);
         rule.ResetCarPosition();
         Host.Run(0.65f);
         Assert.True(traffic == null);

@@ -48,6 +48,9 @@ public class LookWeatherUiTests : GameTest
         Assert.Equal(new Color(0.2f, 0.2f, 0.2f), bus.body.color);
         Post("FreashPartyBusSurface");
         Assert.Equal(new Color(0.8f, 0.1f, 0.1f), bus.body.color);
+        bus.wheelTexType = PartyBus.CarItemTexType.Color;
+        Post("FreashPartyBusSurface_Temp_Wheel");
+        Assert.Equal(new Color(0.8f, 0.1f, 0.1f), bus.wheel.color);
 
         bus.freshCollider();
         Assert.Empty(bus.GetComponentsInChildren<WheelCollider>());
@@ -226,15 +229,15 @@ public class LookWeatherUiTests : GameTest
     }
 
     [Fact]
-    public void AnAIWheelStepsItsAngleBySpeed()
+    public void AnAIWheelTurnsBySpeedPast90Degrees()
     {
         AIWheel wheel = Add<AIWheel>("Wheel");
         wheel.iswalk = true;
-        wheel.speed = 5;
+        wheel.speed = 60;
         Host.Run(0.1f);
-        Assert.Equal(5, wheel.transform.localEulerAngles.x, 2);
-        Host.Frame();
-        Assert.Equal(10, wheel.transform.localEulerAngles.x, 2);
+        Assert.Equal(60, wheel.transform.localEulerAngles.x, 2);
+        Host.Run(0.04f);
+        Assert.Equal(new Vector3(0, 0, -1), wheel.transform.forward);
     }
 
     [Fact]

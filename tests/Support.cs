@@ -9,6 +9,7 @@ public abstract class GameTest
     protected GameTest()
     {
         Host.Reset();
+        ChangeScene.lastSceneName = null; // no scene change yet, as on a first run
         Scenes.Register();
         global::Main.Sington();
     }

@@ -84,6 +84,11 @@ public class TrailerForkliftCraneTests : GameTest
         Park(node.parckAre);
         Assert.True(node.isActive && node.parckAre.gameObject.activeSelf && rule.ingameMission.mainTarget.Contains(node.transform));
         Assert.True(UITween.all.Find(u => u && u.tweenName == "parkInfo").gameObject.activeSelf);
+
+        // The car's reset takes it out of the bay before the bay has filled again.
+        rule.ResetCarPosition();
+        Host.Run(1);
+        Assert.True(node.isActive && !node.parckAre.succeed);
     }
 
     [Fact]
