@@ -604,7 +604,9 @@ public class CarParkGameRule : MonoBehaviour
 
         // Every win unlocks the next level, whatever the star count; the last level has none.
         if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) != null)
+        {
             Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1).isunlcok = true;
+        }
 
         uiCtrl.SetWinInfo(bouns1, bouns2, bouns3);
 

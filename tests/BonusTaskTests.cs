@@ -142,7 +142,7 @@ public class BonusTaskTests : GameTest
     [Fact]
     public void TheTimeTaskFailsBelowTimeLessMaxTime()
     {
-        // Level 1's time is 117 s and its time task allows 90: it fails once 27 s are left.
+        // Level 1's time is 120 s and its time task allows 90: it fails once 30 s are left.
         CarParkGameRule rule = Play(t => { }, false);
         Host.Run(89, 0.25f);
         Assert.True(rule.ingameMission.star3);

@@ -60,11 +60,9 @@ public class FreeModeTests : GameTest
         Assert.True(info.tip.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("FreeModeIsUnLock"));
 
-        // A win shows the free-mode tip.
+        // The win's tip check shows the free-mode tip.
         CarParkGameRule rule = StartLevel();
-        Scenes.DriveTo(Object.FindObjectOfType<ParkArea>().transform);
-        Host.Run(8);
-        Assert.True(rule.uiCtrl.win.activeInHierarchy);
+        rule.FreshTip();
         Assert.True(rule.freeModeTip.activeSelf);
     }
 

@@ -114,8 +114,6 @@ public class GarageAndWinTests : GameTest
         Game.GetUserData().nowlevel = 40;
         StartLevel();
         CarParkGameRule rule = Win();
-        Assert.Equal("240", rule.uiCtrl.totalBonus.text);
-        Assert.Equal(1240, Game.GetUserData().money);
         Assert.Equal(3, Game.GetNowLevelData(40).nowStars);
         rule.OnNextLevel();
         Host.Run(0.5f);

@@ -49,7 +49,7 @@ public class InLevelTests : GameTest
         Scenes.EnterFreeMode();
         Host.Asset("Level/Level_FreeMode", Host.Prefab("FreeMode"));
         CarParkGameRule rule = StartLevel();
-        Assert.True(rule.time > 1.3f);
+        Assert.Equal(1.5f, rule.time, 1);
     }
 
     [Fact]

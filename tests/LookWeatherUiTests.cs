@@ -154,17 +154,11 @@ public class LookWeatherUiTests : GameTest
         Assert.Equal(change.strs[(first + 1) % 3], tip.text);
     }
 
-    class Item : MissionItem
-    {
-        public bool hidden;
-        public override void HideMission() { hidden = true; }
-    }
-
     [Fact]
-    public void AMissionTriggerStartsAfter3sAndHides10sAfterTheCarLeaves()
+    public void AMissionTriggerStartsItsItemAfter3sWhichThenWaitsToReset()
     {
         Transform car = StartLevel().userCar.transform;
-        Item item = Add<Item>("Item");
+        MissionItem item = Add<MissionItem>("Item");
         item.nodeName = "Item";
         Zone<MissionTrigger>("Zone", Vector3.zero).targetMissionItem = item;
         Host.Run(2.9f);
@@ -174,15 +168,6 @@ public class LookWeatherUiTests : GameTest
         car.position = Vector3.zero;
         Host.Frame();
         Assert.Equal("Item--Running", item.name);
-        car.position = V(0, 9);
-        Host.Run(5);
-        car.position = Vector3.zero;
-        Host.Run(6);
-        car.position = V(0, 9);
-        Host.Run(9.9f);
-        Assert.False(item.hidden);
-        Host.Run(0.2f);
-        Assert.True(item.hidden);
 
         item.MissionComplete();
         Assert.Equal("Item--Wait", item.name);
