@@ -84,14 +84,10 @@ public class UnlockBodyNode : MissionNode
 
                 if (CarParkGameRule.single.isFreeMode)
                 {
-                    MasterAudio.PlaySound("BodyConnect");
-                    CarParkGameRule.single.ChangeBackCameraNear();
                     UITween.ShowTween("freeModeReward");
 
                     GameObject rewardObj = GameObject.Find("FreeModeReward");
                     rewardObj.GetComponent<FreeModeReward>().playAnimation();
-                    // In free mode completing the node completes its park area, which asks for the next node.
-                    MissionComplete();
                 }
 
             }
@@ -105,8 +101,8 @@ public class UnlockBodyNode : MissionNode
                 parckAre.time = 0;
                 return;
             }
-           
-           if(!CarParkGameRule.single.isFreeMode)
+
+            // In free mode completing the node completes its park area, which asks for the next node.
 			MissionComplete();
         }
     }

@@ -2,7 +2,6 @@
 // result.
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class FreeModeTests : GameTest
@@ -23,6 +22,11 @@ public class FreeModeTests : GameTest
     static FreeModeNodeManage_Truck Manager => Object.FindObjectOfType<FreeModeNodeManage_Truck>();
 
     static T Newest<T>() where T : MissionNode => Object.FindObjectsOfType<T>().Last();
+
+    static Transform NewestNode() => Manager.transform.GetChild(Manager.transform.childCount - 1);
+
+    // c a checkpoint, T a trailer, P a park area.
+    static char Kind(Transform node) => node.GetComponent<GetBodyNode>() ? 'T' : node.GetComponent<FreeModeLevel>() ? 'P' : 'c';
 
     // The cover's lock info, started.
     static FreeModeLockInfo LockInfo()
@@ -150,17 +154,17 @@ public class FreeModeTests : GameTest
     }
 
     // Plays the nodes as they come, driving into each and waiting there, up to one of the given
-    // kind (c a checkpoint, T a trailer, P a park area); gives the kinds played.
+    // kind; gives the kinds played.
     static string PlayNodesUpTo(char last)
     {
         string kinds = "";
         while (kinds.Length < 40 && !kinds.EndsWith(last))
         {
-            Transform node = Manager.transform.GetChild(Manager.transform.childCount - 1);
-            GetBodyNode hitch = node.GetComponent<GetBodyNode>();
-            UnlockBodyNode[] unhitch = node.GetComponentsInChildren<UnlockBodyNode>();
-            kinds += hitch ? 'T' : unhitch.Length > 0 ? 'P' : 'c';
-            Scenes.DriveTo(hitch ? hitch.parkAre.transform : unhitch.Length > 0 ? unhitch[0].parckAre.transform : node);
+            Transform node = NewestNode();
+            char kind = Kind(node);
+            kinds += kind;
+            Scenes.DriveTo(kind == 'T' ? node.GetComponent<GetBodyNode>().parkAre.transform
+                : kind == 'P' ? node.GetComponentsInChildren<UnlockBodyNode>()[0].parckAre.transform : node);
             Host.Run(2.5f);
         }
         return kinds;
@@ -200,8 +204,8 @@ public class FreeModeTests : GameTest
         for (int i = 0; i < 20; i++)
         {
             manager.AddCheckPoint();
-            Transform node = manager.transform.GetChild(manager.transform.childCount - 1);
-            kinds += node.GetComponent<GuidePointNode>() ? "c" : node.GetComponent<GetBodyNode>() ? "T" : "P";
+            Transform node = NewestNode();
+            kinds += Kind(node);
             Assert.Equal(Scenes.FreeModePositions[new[] { 3, 1, 2, 0 }[i % 4]], node.position);
         }
         Assert.Equal("ccTPccccTPTcccccPTcc", kinds);
