@@ -52,6 +52,16 @@ public class FreeModePopPanel : ZallalinComponent {
 	}
 
 	public void FreshStarNumber(){
+		int destStars = Main.Sington().GetUserData().unlockStarsNumber;
+		int nowStars = ModeInfo.GetSington().NowStarNumber();
+		destStar.text = destStars.ToString();
+		nowStar.text = nowStars.ToString();
+		destStar2.text = destStars.ToString();
+		nowStar2.text = nowStars.ToString();
+		destStar3.text = destStars.ToString();
+		ProsessSliderImage.fillAmount = Mathf.Clamp01((float)nowStars / destStars);
+		freeModeFriceText.text = freeModePrice;
+		priceText.text = freeModePrice;
 	}
 
     public void OnRealMoneyBuy()

@@ -57,6 +57,12 @@ public class FreeModeTests : GameTest
         Assert.False(info.tip.activeSelf);
         FreeModeUI ui = Object.FindObjectOfType<FreeModeUI>();
         Assert.True(ui.nomalModeUI[0].activeSelf && !ui.freeModeUI[0].activeSelf);
+        UITween.ShowTween("FreeModePanel");
+        Host.Frame();
+        FreeModePopPanel panel = Object.FindObjectOfType<FreeModePopPanel>();
+        Assert.Equal("10 9 10 9 10", string.Join(" ", panel.destStar.text, panel.nowStar.text, panel.destStar2.text, panel.nowStar2.text, panel.destStar3.text));
+        Assert.Equal(0.9f, panel.ProsessSliderImage.fillAmount, 3);
+        Assert.Equal("$3.99 $3.99", panel.freeModeFriceText.text + " " + panel.priceText.text);
 
         Stars(11, 3);
         info = LockInfo();
@@ -85,7 +91,7 @@ public class FreeModeTests : GameTest
         Assert.False(info.tip.activeSelf);
 
         Stars(10, 3);
-        PlayerPrefs.SetInt("HaveEnteredFreeMode", 1);
+        Scenes.EnterFreeMode();
         Assert.False(LockInfo().tip.activeSelf);
         CarParkGameRule rule = StartLevel();
         rule.FreshTip();

@@ -46,11 +46,12 @@ public static partial class Scenes
     }
 
     // Free mode as the cover's menu enters it (that script is not part of this code): the game has
-    // started, so its first-run flags are written, and the menu sets the flag.
+    // started, so its first-run flags are written, and the menu sets the mode and notes the entry.
     public static void EnterFreeMode()
     {
         ModeInfo.GetSington().GameStartSet();
         PlayerPrefs.SetInt(ModeInfo.GetSington().IsFreeMode, 1);
+        PlayerPrefs.SetInt(ModeInfo.GetSington().HaveEnteredFreeMode, 1);
     }
 
     // The node manager with its positions and node prefabs, and the delivery reward notice.
