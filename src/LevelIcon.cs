@@ -107,6 +107,7 @@ public class LevelIcon : MonoBehaviour {
 		// reset below.
 		bgImage.DOKill();
 		bgImage.color = Color.white;
+		bgImage.transform.DOScale(1f,0.2f);
 		choosed = false;
 	}
 

@@ -148,7 +148,7 @@ public class MissionNode : EasyPrefabExData
         if (isCompleteParent)
         {
             //完成父节点
-            if (transform.parent.GetComponent<MissionNode>() != null)//完成父节点
+            if (transform.parent != null && transform.parent.GetComponent<MissionNode>() != null)//完成父节点
             {
                 transform.parent.GetComponent<MissionNode>().MissionComplete();
             }
@@ -172,7 +172,11 @@ public class MissionNode : EasyPrefabExData
     public void MissionJump()
     {
         // Targets are siblings under the same parent. With 4 siblings, NEXT from index 2 starts
-        // index 3; from index 3 nothing starts and the chain stops.
+        // index 3; from index 3 nothing starts and the chain stops. A node with no parent has none.
+        if (transform.parent == null)
+        {
+            return;
+        }
         if (jumpType == JumpType.NEXT)
         {
             //如果是跳转至下个节点

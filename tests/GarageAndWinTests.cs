@@ -60,6 +60,9 @@ public class GarageAndWinTests : GameTest
         Assert.Equal(2, Game.GetUserData().nowlevel);
         Assert.True(two.choosedImage.activeSelf);
         Assert.False(one.choosedImage.activeSelf);
+        Host.Run(0.5f);
+        Assert.Equal(1.2f, two.bgImage.transform.localScale.x, 3);
+        Assert.Equal(1f, one.bgImage.transform.localScale.x, 3);
 
         select.Back();
         Host.Frame();
@@ -181,6 +184,12 @@ public class GarageAndWinTests : GameTest
         c2.MissionComplete();
         Assert.Equal("C--Done", c.name);
         Assert.True(b.isActive && c1.isActive);
+
+        // A node with no parent completes and calls back with nowhere to jump.
+        bool over = false;
+        root.overEvent = () => over = true;
+        root.MissionComplete();
+        Assert.True(over);
     }
 
     [Fact]
