@@ -21,35 +21,35 @@ public class CarNeedDetect : EasyPrefabExData
 
 	void Detect()
 	{
-		GameDataEditor.GDECarData tmpData;
-		Main.Sington().GetGameDate().TryGetCustom<string, object, GameDataEditor.GDECarData>(Main.Sington().GetUserData().nowcar, out tmpData);
+		GameDataEditor.GDECarData carData;
+		Main.Sington().GetGameDate().TryGetCustom<string, object, GameDataEditor.GDECarData>(Main.Sington().GetUserData().nowcar, out carData);
 
 		// Every requirement that is enabled must hold for the star to be given.
-		bool isBreak = true;
+		bool allMet = true;
 
 		if (needCar && Main.Sington().GetUserData().nowcar != CarName)
 		{
-			isBreak = false;
+			allMet = false;
 		}
 
 		// The check is a substring match, so paintId 1 also matches "Paint10".
-		if (needPaint && !tmpData.nowpaint.Key.Contains("Paint" + paintId.ToString()))
+		if (needPaint && !carData.nowpaint.Key.Contains("Paint" + paintId.ToString()))
 		{
-			isBreak = false;
+			allMet = false;
 		}
 
-		if (needWheel && !tmpData.nowwheel.Key.Contains("Wheel" + wheelId.ToString()))
+		if (needWheel && !carData.nowwheel.Key.Contains("Wheel" + wheelId.ToString()))
 		{
-			isBreak = false;
+			allMet = false;
 		}
 
 		// 5 is treated as the full upgrade level.
-		if (needFullLevel && tmpData.nowLevel != 5)
+		if (needFullLevel && carData.nowLevel != 5)
 		{
-			isBreak = false;
+			allMet = false;
 		}
 
-		if (isBreak)
+		if (allMet)
 		{
 			CarParkGameRule.single.CompleteInGameMission(missionId);
 		}

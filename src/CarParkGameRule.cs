@@ -108,10 +108,10 @@ public class CarParkGameRule : MonoBehaviour
         followCamera.target = vObject.transform ;
         // Each OverrideLanvozaCamera on the vehicle adjusts the shared follow camera for this
         // vehicle.
-        OverrideLanvozaCamera[] cs = vObject.GetComponents<OverrideLanvozaCamera>() ;
-        for (int i = 0; i < cs.Length; i++)
+        OverrideLanvozaCamera[] cameraOverrides = vObject.GetComponents<OverrideLanvozaCamera>() ;
+        for (int i = 0; i < cameraOverrides.Length; i++)
         {
-            cs[i].OverrideTargetData( followCamera );
+            cameraOverrides[i].OverrideTargetData( followCamera );
         }
 
         // This runs after the level prefab is instantiated, so its tagged mission points are
@@ -153,8 +153,8 @@ public class CarParkGameRule : MonoBehaviour
         userCar.transform.Translate(0, 1000, 0);
         if (car.GetComponent<PartyBus>().nowConnetBody != null)
         {
-            GameObject pickob = car.GetComponent<PartyBus>().nowConnetBody;
-            pickob.transform.Translate(0, 1000, 0);
+            GameObject body = car.GetComponent<PartyBus>().nowConnetBody;
+            body.transform.Translate(0, 1000, 0);
         }
 
         yield return new WaitForSeconds(0.1f);
@@ -171,13 +171,13 @@ public class CarParkGameRule : MonoBehaviour
 
         if (car.GetComponent<PartyBus>().nowConnetBody != null)
         {
-            GameObject pickob = car.GetComponent<PartyBus>().nowConnetBody;
+            GameObject body = car.GetComponent<PartyBus>().nowConnetBody;
             // The attached body is snapped to the car's "Connect" child and given the car's
             // rotation so the two line up again.
-            pickob.transform.position = car.transform.FindChild("Connect").transform.position;
-            pickob.transform.eulerAngles = new Vector3(car.eulerAngles.x, car.eulerAngles.y, car.eulerAngles.z);
-            pickob.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
-            pickob.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            body.transform.position = car.transform.FindChild("Connect").transform.position;
+            body.transform.eulerAngles = new Vector3(car.eulerAngles.x, car.eulerAngles.y, car.eulerAngles.z);
+            body.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
+            body.GetComponent<Rigidbody>().velocity = Vector3.zero;
         }
 
         Invoke("CarSetPoint", 0.1f);
@@ -197,8 +197,8 @@ public class CarParkGameRule : MonoBehaviour
 
         if( userCar.GetComponent<PartyBus>().nowConnetBody != null )
         {
-            GameObject pickob = userCar.GetComponent<PartyBus>().nowConnetBody ;
-            pickob.GetComponent<Rigidbody>().velocity =  Vector3.zero;
+            GameObject body = userCar.GetComponent<PartyBus>().nowConnetBody ;
+            body.GetComponent<Rigidbody>().velocity =  Vector3.zero;
         }
     }
 
@@ -252,10 +252,10 @@ public class CarParkGameRule : MonoBehaviour
     /// </summary>
     void DeadAndSetCameraFix ()
     {
-        GameObject daObObj = new GameObject();
-        daObObj.transform.position = userCar.transform.position;
-        daObObj.transform.eulerAngles = userCar.transform.eulerAngles;
-        followCamera.target = daObObj.transform;
+        GameObject crashPoint = new GameObject();
+        crashPoint.transform.position = userCar.transform.position;
+        crashPoint.transform.eulerAngles = userCar.transform.eulerAngles;
+        followCamera.target = crashPoint.transform;
         followCamera.ChangeCameraByName("CarBack", true);
         followCamera.nowFollowData.useShake = false;
         ShowOutSideOver();
@@ -592,13 +592,13 @@ public class CarParkGameRule : MonoBehaviour
             time += 0.5f;
         }
 
-        int uselessStar = 0 ;
-        int moneyStar = 0 ;
+        int newStarsMoney = 0 ;
+        int newStars = 0 ;
         // The level keeps its best star count, which only ever goes up.
         if (starCount > Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars)
         {
-            moneyStar = starCount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars;
-            uselessStar = (starCount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars) * Main.Sington().GetNowLevelData(level).money;
+            newStars = starCount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars;
+            newStarsMoney = (starCount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars) * Main.Sington().GetNowLevelData(level).money;
             Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars = starCount;
         }
 
@@ -633,19 +633,19 @@ public class CarParkGameRule : MonoBehaviour
 
     public void closeDpadInputHelper()
     {
-        CnControls.DpadInputHelper[] vHs = FindObjectsOfType<CnControls.DpadInputHelper>() ;
-        for (int i = 0; i < vHs.Length; i++)
+        CnControls.DpadInputHelper[] dpads = FindObjectsOfType<CnControls.DpadInputHelper>() ;
+        for (int i = 0; i < dpads.Length; i++)
         {
-            vHs[i].enabled = false;
+            dpads[i].enabled = false;
         }
     }
 
     public void openDpadInputHelper()
     {
-        CnControls.DpadInputHelper[] vHs = FindObjectsOfType<CnControls.DpadInputHelper>() ;
-        for (int i = 0; i < vHs.Length; i++)
+        CnControls.DpadInputHelper[] dpads = FindObjectsOfType<CnControls.DpadInputHelper>() ;
+        for (int i = 0; i < dpads.Length; i++)
         {
-            vHs[i].enabled = true;
+            dpads[i].enabled = true;
         }
     }
 

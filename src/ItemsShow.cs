@@ -15,14 +15,14 @@ public class ItemsShow : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// num must be a valid index into both saved lists. The mesh renderer and filter are destroyed,
+	/// index must be valid in both saved lists. The mesh renderer and filter are destroyed,
 	/// so the object no longer draws its own mesh.
 	/// </summary>
-	public void setIteMShow(int num , Transform obj)
+	public void setItemShow(int index , Transform obj)
 	{
 		obj.parent = transform;
-		obj.localPosition = localPositions[num];
-		obj.localRotation = localRotations[num];
+		obj.localPosition = localPositions[index];
+		obj.localRotation = localRotations[index];
 		Destroy(obj.GetComponent<MeshRenderer>());
 		Destroy(obj.GetComponent<MeshFilter>());
 	}

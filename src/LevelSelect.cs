@@ -30,43 +30,43 @@ public class LevelSelect : MonoBehaviour
         List<string> tempKeys = Main.Sington().GetKeysBySchema("LevelData");
         foreach (var key in tempKeys)
         {
-            GDELevelDataData MList;
-            Main.Sington().GetGameDate().TryGetCustom(key, out MList);
+            GDELevelDataData levelData;
+            Main.Sington().GetGameDate().TryGetCustom(key, out levelData);
             keys.Add(key);
         }
         // Icons are made in schema key order, so icon i belongs to keys[i]; nowlevel-1 in
         // SetCurrentLevel depends on this order.
-        List<GameObject> mList = maker.MakeList(keys.Count);
+        List<GameObject> icons = maker.MakeList(keys.Count);
 
-        for (int i = 0; i < mList.Count; i++)
+        for (int i = 0; i < icons.Count; i++)
         {
-            GDELevelDataData MList;
-            Main.Sington().GetGameDate().TryGetCustom(keys[i], out MList);
+            GDELevelDataData levelData;
+            Main.Sington().GetGameDate().TryGetCustom(keys[i], out levelData);
 
             // The key is taken to start with five characters before the number, as in "level12"
             // giving 12; any other key shape makes int.Parse throw.
-            mList[i].GetComponent<LevelIcon>().level = int.Parse(MList.Key.Remove(0,5));
+            icons[i].GetComponent<LevelIcon>().level = int.Parse(levelData.Key.Remove(0,5));
 
-            mList[i].GetComponent<LevelIcon>().starCount = MList.nowStars;
+            icons[i].GetComponent<LevelIcon>().starCount = levelData.nowStars;
             // A weather of 0 means a random weather from 0 to 3 on each load; any other stored
             // value is shifted down by one.
-            if (MList.weather == 0)
+            if (levelData.weather == 0)
             {
-                MList.weatherSave = UnityEngine.Random.Range(0, 4);
+                levelData.weatherSave = UnityEngine.Random.Range(0, 4);
             }
             else 
             {
-                MList.weatherSave = MList.weather - 1;
+                levelData.weatherSave = levelData.weather - 1;
             }
-            mList[i].GetComponent<LevelIcon>().wheather = MList.weatherSave;
+            icons[i].GetComponent<LevelIcon>().wheather = levelData.weatherSave;
 
-            if (!MList.isunlcok)
+            if (!levelData.isunlcok)
             {
-                mList[i].GetComponent<LevelIcon>().SetLock();
+                icons[i].GetComponent<LevelIcon>().SetLock();
             }
             else
             {
-                mList[i].GetComponent<LevelIcon>().SetUnLock();
+                icons[i].GetComponent<LevelIcon>().SetUnLock();
             }
         }
 

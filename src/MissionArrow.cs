@@ -63,9 +63,9 @@ public class MissionArrow : MonoBehaviour {
 		point2 = point2.normalized;
 		// Angle between the car's heading and the arrow's: 90 degrees gives 0, and 0 or 180 give
 		// 1.
-		float num = Vector3.Angle(point, point2) - 90;
+		float offAngle = Vector3.Angle(point, point2) - 90;
 
-		float angle = Mathf.Abs(num) / 90f;
+		float angle = Mathf.Abs(offAngle) / 90f;
 
 		// The tilt applies on the next frame, since Rotate has already used angleOffset this
 		// frame.

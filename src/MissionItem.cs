@@ -103,13 +103,13 @@ public class MissionItem : EasyPrefabExData
 
     public GameObject CopyObj(GameObject _obj, Transform _parent)
     {
-        GameObject rr = Instantiate(_obj) as GameObject;
-        rr.transform.SetParent(_parent);
-        rr.SetActive(true);
-        rr.transform.localScale = UnityEngine.Vector3.one;
-        rr.transform.localPosition = UnityEngine.Vector3.zero;
-        rr.transform.localEulerAngles = UnityEngine.Vector3.zero;
-        return rr;
+        GameObject copy = Instantiate(_obj) as GameObject;
+        copy.transform.SetParent(_parent);
+        copy.SetActive(true);
+        copy.transform.localScale = UnityEngine.Vector3.one;
+        copy.transform.localPosition = UnityEngine.Vector3.zero;
+        copy.transform.localEulerAngles = UnityEngine.Vector3.zero;
+        return copy;
     }
 
     public virtual void MissionReset(){

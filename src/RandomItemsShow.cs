@@ -25,11 +25,11 @@ public class RandomItemsShow : MonoBehaviour {
 	{
 		// The upper bound is exclusive, so any index from 0 to Count-1 can come up. An empty items
 		// list fails on the lookup.
-		int tmpV = Random.Range(0, items.Count);
-		GameObject tmpObj = (GameObject )Instantiate(items[tmpV]);
-		tmpObj.transform.parent = itemPosition;
-		tmpObj.transform.localPosition = localPositions[tmpV];
-        tmpObj.transform.localRotation = localRotations[tmpV];
+		int index = Random.Range(0, items.Count);
+		GameObject item = (GameObject )Instantiate(items[index]);
+		item.transform.parent = itemPosition;
+		item.transform.localPosition = localPositions[index];
+        item.transform.localRotation = localRotations[index];
 	}
 
 	/// <summary>

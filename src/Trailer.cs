@@ -34,6 +34,6 @@ public class Trailer : MonoBehaviour
 
     public void setItemPosition(int itemNum, Transform item)
     {
-        itemsShow.setIteMShow(itemNum, item);
+        itemsShow.setItemShow(itemNum, item);
     }
 }

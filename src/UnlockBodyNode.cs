@@ -65,11 +65,11 @@ public class UnlockBodyNode : MissionNode
             // The car that parked is found from the zone target's root object.
             if (parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody != null)
             {
-                GameObject tmpObj = parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody;
+                GameObject trailer = parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody;
                 _connectBody = parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody;
                 // Breaking the joint and making the trailer kinematic leaves it fixed in place.
-                tmpObj.GetComponent<CharacterJoint>().connectedBody = null;
-                tmpObj.GetComponent<Rigidbody>().isKinematic = true;
+                trailer.GetComponent<CharacterJoint>().connectedBody = null;
+                trailer.GetComponent<Rigidbody>().isKinematic = true;
                 parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody.GetComponent<Trailer>().SetBackRunLight(false);
                 parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody.GetComponent<Trailer>().SetRightBackLight(false);
                 parckAre.center.target.transform.root.gameObject.GetComponent<PartyBus>().nowConnetBody.GetComponent<Trailer>().SetLeftBackLight(false);
