@@ -719,7 +719,7 @@ public class CarParkGameRule : MonoBehaviour
         else
         {
             GameObject ppAdderCanvas = (GameObject)Instantiate(Resources.Load("PPAddCanvas"));
-            ppAdderCanvas.GetComponent<PPAdderCanvas>().OnAddSucceed += new PPAdderCanvas.PPAdderCanvasEvent(OnReset);
+            ppAdderCanvas.GetComponent<PPAdderCanvas>().OnAddSucceed += OnReset;
         }
     }
 

@@ -16,7 +16,7 @@ public class FreeModeReward : MonoBehaviour {
 	/// </summary>
 	void Start()
 	{
-		money = int.Parse(rewardText.text.ToString());
+		money = int.Parse(rewardText.text);
 	}
 
 	void Update()

@@ -50,13 +50,11 @@ public class ModeInfo : MonoBehaviour {
 	/// Returns zero on each axis if nothing has been stored.
 	/// </summary>
 	public Vector3 oldCarPosition(){
-		Vector3 vector = new Vector3(PlayerPrefs.GetFloat(carPosition_X),PlayerPrefs.GetFloat(carPosition_Y),PlayerPrefs.GetFloat(carPosition_Z));
-		return vector;
+		return new Vector3(PlayerPrefs.GetFloat(carPosition_X),PlayerPrefs.GetFloat(carPosition_Y),PlayerPrefs.GetFloat(carPosition_Z));
 	}
 
 	public Vector3 oldCarAngle(){
-		Vector3 vector = new Vector3(PlayerPrefs.GetFloat(carAngle_X),PlayerPrefs.GetFloat(carAngle_Y),PlayerPrefs.GetFloat(carAngle_Z));
-		return vector;
+		return new Vector3(PlayerPrefs.GetFloat(carAngle_X),PlayerPrefs.GetFloat(carAngle_Y),PlayerPrefs.GetFloat(carAngle_Z));
 	}
 	void Start () {
 		GameStartSet();

@@ -31,7 +31,7 @@ public class OiShowlPanel : MonoBehaviour {
 	public void OnBuyOil(){
 		DOVirtual.DelayedCall(0.1f, () => {
 			// Needs a prefab named OilAddCanvas under a Resources folder.
-			GameObject bb = Instantiate(Resources.Load("OilAddCanvas")) as GameObject;	
+			Instantiate(Resources.Load("OilAddCanvas"));	
 		});
 	}
 }

@@ -52,7 +52,7 @@ public class OilAddCanvas : ZallalinComponent
     public void StartFreshData()
     {
         watchAdAwardPesentText.text = watchAdAwardPesent.ToString() + "%";
-        realMoneyText.text = oilPrice.ToString();
+        realMoneyText.text = oilPrice;
     }
 
     public void CheckBuyState()

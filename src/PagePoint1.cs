@@ -37,7 +37,7 @@ public class PagePoint1 : MonoBehaviour
         {
             GameObject point = new GameObject();
             point.AddComponent<Image>().rectTransform.sizeDelta = Vector2.zero;
-            point.name = ("point" + i).ToString();
+            point.name = "point" + i;
             point.transform.SetParent(this.transform);
             point.transform.localScale = Vector3.one;
             points.Add(point.GetComponent<Image>());
