@@ -1,4 +1,4 @@
-// The jobs in a level, as the ingame scene joins them.
+// The parts of a level, as the ingame scene puts them together.
 using DarkTonic.MasterAudio;
 using UnityEngine;
 using Xunit;

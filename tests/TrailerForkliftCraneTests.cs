@@ -5,7 +5,7 @@ using Xunit;
 
 public class TrailerForkliftCraneTests : GameTest
 {
-    // Plays level 1 with the jobs that extra adds, until the car is placed.
+    // Plays level 1 with the steps that extra adds, until the car is placed.
     static CarParkGameRule Play(Action<Transform> extra)
     {
         Host.Asset("Level/Level1", Scenes.Level(1, extra));

@@ -1,4 +1,4 @@
-// The host's part for the look and scenery jobs: the road tiles' exit tables that Map loads from
+// The host's part for the looks and scenery: the road tiles' exit tables that Map loads from
 // Resources "RoadMapData/0Road" (a straight tile) and "RoadMapData/90Road" (a corner).
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// The host's part for the trailer, forklift and crane jobs: their nodes and machines as the level
+// The host's part for the trailer, forklift and crane steps: their nodes and machines as the level
 // prefabs would hold them, added to a level through Scenes.Level(n, extra).
 using System.Collections.Generic;
 using JointItems;
@@ -7,8 +7,8 @@ using UnityEngine.Events;
 
 public static partial class Scenes
 {
-    // A job node of the level; the level's start point leads to the first one, each leads to the next.
-    static T Job<T>(string name, Transform level, Vector3 position) where T : MissionNode
+    // A step node of the level; the level's start point leads to the first one, each leads to the next.
+    static T Step<T>(string name, Transform level, Vector3 position) where T : MissionNode
     {
         T node = Node<T>(name, level);
         node.transform.position = position;
@@ -22,7 +22,7 @@ public static partial class Scenes
     }
 
     // A bay that the node shows when it starts, posting message when parked.
-    static GameObject JobBay(MissionNode node, string message)
+    static GameObject StepBay(MissionNode node, string message)
     {
         ParkArea bay = Bay(node.name + "Area", node.transform, node.transform.position);
         bay.ParkCompleteSendMessge = message;
@@ -70,7 +70,7 @@ public static partial class Scenes
     // Hitch: a bay whose "ParkOK" hitches the trailer.
     public static GetBodyNode Hitch(Transform level, Vector3 position, Trailer trailer)
     {
-        GetBodyNode node = Job<GetBodyNode>("Hitch", level, position);
+        GetBodyNode node = Step<GetBodyNode>("Hitch", level, position);
         node.parkAre = Bay("HitchArea", node.transform, position);
         node.parkAre.gameObject.AddComponent<TrailerHitch>().trailer = trailer.gameObject;
         return node;
@@ -78,7 +78,7 @@ public static partial class Scenes
 
     public static UnlockBodyNode Unhitch(Transform level, Vector3 position)
     {
-        UnlockBodyNode node = Job<UnlockBodyNode>("Unhitch", level, position);
+        UnlockBodyNode node = Step<UnlockBodyNode>("Unhitch", level, position);
         node.parckAre = Bay("UnhitchArea", node.transform, position);
         return node;
     }
@@ -87,8 +87,8 @@ public static partial class Scenes
     // (a model in centimetres, z up) and load; its walk points, 0 and 4 on its side, 2 and 5 beyond.
     public static ParkCarOnItemNode Forklift(Transform level, Vector3 position)
     {
-        ParkCarOnItemNode node = Job<ParkCarOnItemNode>("Forklift", level, position);
-        node.parkArea = JobBay(node, "setAiCarStart");
+        ParkCarOnItemNode node = Step<ParkCarOnItemNode>("Forklift", level, position);
+        node.parkArea = StepBay(node, "setAiCarStart");
         FouAiWalkPoints walk = Add<FouAiWalkPoints>("WalkPoints", node.transform);
         walk.poss = new List<Transform>();
         float[] x = { 3, 3, -3, -3, 7, -7 };
@@ -121,8 +121,8 @@ public static partial class Scenes
     // on a cable that faces it and stretches to it, the goods beside it; its two sequences.
     public static CranOnItemNode Crane(Transform level, Vector3 position)
     {
-        CranOnItemNode node = Job<CranOnItemNode>("Crane", level, position);
-        node.parkArea = JobBay(node, "startSequenceAction");
+        CranOnItemNode node = Step<CranOnItemNode>("Crane", level, position);
+        node.parkArea = StepBay(node, "startSequenceAction");
         CranControlAI ai = Add<CranControlAI>("CraneAI", node.transform);
         ai.transform.localPosition = new Vector3(8, 0, 0);
         RotateLocalItem turn = ai.craneBaseRoot = Add<RotateLocalItem>("Base", ai.transform);
