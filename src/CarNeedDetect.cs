@@ -22,7 +22,7 @@ public class CarNeedDetect : EasyPrefabExData
 	void Detect()
 	{
 		GameDataEditor.GDECarData carData;
-		Main.Sington().GetGameDate().TryGetCustom<string, object, GameDataEditor.GDECarData>(Main.Sington().GetUserData().nowcar, out carData);
+		Main.Sington().GetGameDate().TryGetCustom(Main.Sington().GetUserData().nowcar, out carData);
 
 		// Every requirement that is enabled must hold for the star to be given.
 		bool allMet = true;

@@ -448,7 +448,7 @@ public class CarParkGameRule : MonoBehaviour
     /// </summary>
     public void ChangeBackCameraFar ()
     {
-        uiCtrl.cameraButtons[3].GetComponent<TwoStateButton>().buttonName = "CarBack2";
+        uiCtrl.cameraButtons[3].buttonName = "CarBack2";
         if (followCamera.nowFollowData.name == "CarBack")
         {
             ChangeCameraByName(uiCtrl.cameraButtons[3].gameObject);
@@ -456,7 +456,7 @@ public class CarParkGameRule : MonoBehaviour
     }
     public void ChangeBackCameraNear ()
     {
-        uiCtrl.cameraButtons[3].GetComponent<TwoStateButton>().buttonName = "CarBack";
+        uiCtrl.cameraButtons[3].buttonName = "CarBack";
         if (followCamera.nowFollowData.name == "CarBack2")
         {
             ChangeCameraByName(uiCtrl.cameraButtons[3].gameObject);

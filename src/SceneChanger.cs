@@ -56,8 +56,8 @@ public class SceneChanger : MonoBehaviour {
 		RenderSettings.skybox.SetColor("_Tint", weatherList[index].skyBoxColor);
 		RenderSettings.ambientSkyColor = weatherList[index].skyColor;
 		water.SetColor("_horizonColor", weatherList[index].waterColor);
-		light.GetComponent<Light>().color = weatherList[index].lightColor;
-		light.GetComponent<Light>().intensity = weatherList[index].lightValue;
+		light.color = weatherList[index].lightColor;
+		light.intensity = weatherList[index].lightValue;
 
 		if (weatherList[index].rain)
 		{
